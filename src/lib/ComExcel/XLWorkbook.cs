@@ -1,0 +1,112 @@
+using System;
+
+namespace ComExcel
+{
+    internal class XLWorkbook : ComObjectBase
+    {
+        public XLWorksheets Worksheets { get { return GetWorksheets(); } }
+
+        public XLWorkbook(Object source , ComObjectBase owner) : base(source , owner)
+        {
+        }
+
+        public bool Close()
+        {
+            return (bool)InvokeMethod("Close" , null);
+        }
+
+        public bool Save()
+        {
+            return (bool)InvokeMethod("Save", null);
+        }
+
+        public bool SaveAs(string filename)
+        {
+            var args = new Object[]
+                {
+                    filename,
+                    51,
+                    Type.Missing,
+                    Type.Missing,
+                    Type.Missing,
+                    Type.Missing,
+                    1,
+                    Type.Missing,
+                    Type.Missing,
+                    Type.Missing,
+                    Type.Missing,
+                    Type.Missing
+                };
+
+            return (bool)InvokeMethod("SaveAs" , args);
+        }
+
+        public bool SaveAs(string filename , int format , int mode)
+        {
+            var args = new Object[]
+                {
+                    filename,
+                    format,
+                    Type.Missing,
+                    Type.Missing,
+                    Type.Missing,
+                    Type.Missing,
+                    mode,
+                    Type.Missing,
+                    Type.Missing,
+                    Type.Missing,
+                    Type.Missing,
+                    Type.Missing
+                };
+
+            return (bool)InvokeMethod("SaveAs" , args);
+        }
+
+        public void ExportToPDF(string filename)
+        {
+            var args = new Object[]
+                {
+                    0,
+                    filename,
+                    0,
+                    true,
+                    false,
+                    Type.Missing,
+                    Type.Missing,
+                    false,
+                    Type.Missing
+                };
+
+            InvokeMethod("ExportAsFixedFormat" , args);
+        }
+
+        public void ExportToPDF(string filename , int startPage , int endPage)
+        {
+            var args = new Object[]
+                {
+                    0,
+                    filename,
+                    0,
+                    true,
+                    false,
+                    startPage,
+                    endPage,
+                    false,
+                    Type.Missing
+                };
+
+            InvokeMethod("ExportAsFixedFormat" , args);
+        }
+
+        #region Proeprty Method(private)
+        private XLWorksheets GetWorksheets()
+        {
+            var child = new XLWorksheets(
+                GetProperty("Worksheets",null),
+                this);
+            AttachComponent(child);
+            return child;
+        }
+        #endregion
+    }
+}
