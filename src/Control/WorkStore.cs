@@ -874,7 +874,7 @@ namespace MELTAVO
                     }
                     cells.Value = value;
                 }
-                if (channel.Config.Condition.TemperatureId == CorrectionConditionConfig.TempAcquisition.Fixed)
+                if (channel.Config.Condition.TemperatureId == CorrectionConditionConfig.TempAcquisition.None)
                 {
                     using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_TEMPERATURE_ROW, HEADER_TEMPERATURE_UNIT))
                     {
@@ -899,7 +899,7 @@ namespace MELTAVO
                     }
                     cells.Value = value;
                 }
-                if (channel.Config.Condition.PressureId == CorrectionConditionConfig.PressAcquisition.Fixed)
+                if (channel.Config.Condition.PressureId == CorrectionConditionConfig.PressAcquisition.None)
                 {
                     using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_PRESSURE_ROW, HEADER_PRESSURE_UNIT))
                     {
@@ -927,7 +927,7 @@ namespace MELTAVO
                     }
                     cells.Value = value;
                 }
-                if (channel.Config.Condition.AtmosphericId == CorrectionConditionConfig.AtmAcquisition.Fixed)
+                if (channel.Config.Condition.AtmosphericId == CorrectionConditionConfig.AtmAcquisition.None)
                 {
                     using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_ATMOSPHERIC_ROW, HEADER_ATMOSPHERIC_UNIT))
                     {

@@ -3,7 +3,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using MELTAVO.Properties;
-using MELTAVO.Devices;
+using Devices;
 
 namespace MELTAVO
 {

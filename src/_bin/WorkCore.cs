@@ -8,7 +8,7 @@ using System.Diagnostics;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using MELTAVO.Properties;
-using MELTAVO.Devices;
+using Devices;
 
 using System.Collections.Concurrent;
 

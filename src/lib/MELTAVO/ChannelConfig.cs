@@ -1,6 +1,4 @@
 using System;
-using Csv;
-using Xml;
 
 namespace MELTAVO
 {
