@@ -145,7 +145,14 @@ namespace MELTAVO.Forms
         private void mnuHelpContents_Click(object sender, EventArgs e)
         {
             try {
-                Process.Start(_core.GetHelpFile());
+                var file = _core.GetHelpFile();
+                if (Environment.OSVersion.Platform == PlatformID.Unix) {
+                    // Mono does not open documents by itself: hand the page to the desktop's opener.
+                    Process.Start("xdg-open", "\"" + file + "\"");
+                }
+                else {
+                    Process.Start(file);
+                }
             }
             catch (Exception ex) {
                 MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
