@@ -40,7 +40,7 @@ namespace MELTAVO.Tests
         {
             _process.Kill();
             _process.WaitForExit();
-            if (File.Exists(Port)) File.Delete(Port);
+            File.Delete(Port);
         }
 
         /// <summary>The checkout (the folder that holds stubs/).</summary>
