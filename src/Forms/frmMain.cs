@@ -174,10 +174,15 @@ namespace MELTAVO.Forms
                     UpdateStatus();
                 }
                 else if (message is NoticeMessage) {
+                    if (((NoticeMessage)message).Place == WorkPlace.Store) {
+                        _core.StopStoring();                                // A store error: recording can start again.
+                    }
                     ShowNotice((NoticeMessage)message);
                 }
             }
-            if (_core.IsStoringStopped) {
+            // A store that reached the automatic record count is left to the monitor, which stops and releases it.
+            var record = _core.Config.General.Record;
+            if (_core.IsStoringStopped && !(record.AutoLogging && record.NumberOfRecords > 0)) {
                 _core.StopStoring();
             }
             if (_core.IsMonitoringStopped) {

@@ -99,11 +99,7 @@ namespace MELTAVO.Tests
             config.General.Record.NumberOfRecords = 3;
             using (new MeterStandIn("SUS")) {
                 Core.StartMonitoring();
-                Assert.True(MeterStandIn.WaitFor(() => Core.IsMonitoringStopped, 15000));
-                if (Core.IsStoringStopped) {
-                    Core.StopStoring();
-                }
-                Core.StopMonitoring();
+                Assert.True(MeterStandIn.WaitFor(() => { _fixture.Tick(); return !Core.IsMonitoring; }, 15000));
             }
             var lines = RecordLines();
             Assert.Equal(3, lines.Count(l => char.IsDigit(l[0])));

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using MELTAVO.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -64,16 +66,18 @@ namespace MELTAVO.Tests
         }
     }
 
-    /// <summary>The one WorkCore of the test run (WorkCore's log is process-wide, as in the program).</summary>
+    /// <summary>The one WorkCore of the test run, created by frmMain as in the program (WorkCore's log is process-wide).</summary>
     public sealed class CoreFixture : IDisposable
     {
         internal WorkCore Core { get; private set; }
         internal string Folder { get; private set; }
-        private readonly Form _owner = new Form();
+        private readonly frmMain _owner = new frmMain();
+        private readonly System.Windows.Forms.Timer _timer;
 
         public CoreFixture()
         {
-            Core = new WorkCore(_owner);
+            Core = (WorkCore)typeof(frmMain).GetField("_core", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_owner);
+            _timer = (System.Windows.Forms.Timer)typeof(frmMain).GetField("tmrMessage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_owner);
             Folder = Path.Combine(Path.GetTempPath(), "meltavo-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
         }
@@ -100,6 +104,13 @@ namespace MELTAVO.Tests
                 return stop(messages);
             }, timeout);
             return messages;
+        }
+
+        /// <summary>One tick of frmMain's message timer, through the handler frmMain joined to it.</summary>
+        internal void Tick()
+        {
+            typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_timer, new object[] { EventArgs.Empty });
+            _timer.Stop();
         }
 
         public void Dispose()
