@@ -56,6 +56,7 @@ namespace MELTAVO
         /// <summary>
         ///     チャンネル制限解除フラグ（単一チャンネル版は解除しない）
         /// </summary>
+        [NonSerialized]
         private Boolean _limit_released;
 
         #region コンストラクタ

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using MELTAVO.Properties;
 using Xunit;
 
@@ -35,6 +36,7 @@ namespace MELTAVO.Tests
             var config = _fixture.Reset();
             config.Channels[0].Deviation.Deviations = new[] { new KeyValuePair<double, double>(1, 2) };
             config.General.Record.NumberOfRecords = 7;
+            typeof(SystemConfig).GetField("_limit_released", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(config.General.System, true);
             Core.SaveConfig();
             Core.LoadConfig(false);
 
