@@ -175,7 +175,7 @@ namespace Forms
             this.numNumberOfRecords.DisplayNaN = "NaN (非数値)";
             this.numNumberOfRecords.Format = "N0";
             resources.ApplyResources(this.numNumberOfRecords, "numNumberOfRecords");
-            this.numNumberOfRecords.MaxValue = 100000D;
+            this.numNumberOfRecords.MaxValue = 65535D;
             this.numNumberOfRecords.MinValue = 0D;
             this.numNumberOfRecords.Name = "numNumberOfRecords";
             this.numNumberOfRecords.Value = 0D;
