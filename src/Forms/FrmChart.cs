@@ -258,7 +258,7 @@ namespace Forms
 		{
 			Axis x = area.AxisX;
 			Double diff = 0;
-			while (time > diff + _time_interval)
+			while (time > x.Minimum + diff + _time_interval)
 			{
 				diff += _time_interval;
 			}

@@ -203,7 +203,7 @@ namespace MELTAVO
             {
                 if (form.WindowState != FormWindowState.Minimized)
                 {
-                    if(WindowState == FormWindowState.Normal)
+                    if(form.WindowState == FormWindowState.Normal)
                     {
                         Location = form.Location;
                         Size = form.Size;

@@ -355,7 +355,7 @@ namespace MELTAVO
 					Thread.Sleep(_interval);
 				}
 			} catch (Exception) {
-				throw;
+				// 書き込みに失敗したら停止する（finally で内部停止フラグを設定して知らせる）
 			} finally {
 				// ログ出力終了処理
 				// ステータス設定

@@ -360,6 +360,10 @@ namespace MELTAVO
                     var eex = new ExceptionInfo(ex);
                     var st  = eex.GetStackInfo();
                     AppendLog("[CRE] Monitoring stert failed.", st);
+                    if(_monitor != null) {
+                        _monitor.Dispose();
+                        _monitor    = null;
+                    }
                 }
             }
             else {

@@ -38,6 +38,18 @@ namespace MELTAVO.Tests
         }
 
         [Fact]
+        public void CopiedConfigHasItsOwnChannels()
+        {
+            var source = new WorkConfig();
+            source.Initialize();
+            var copy = new WorkConfig(source);
+            copy.Channels[0].Device.Port = "/dev/ttyUSB0";
+
+            Assert.Equal(source.Channels.Length, copy.Channels.Length);
+            Assert.Equal(DeviceConfig.COMPORT_NONE, source.Channels[0].Device.Port);
+        }
+
+        [Fact]
         public void ValidationsRejectACharacterOfTheirSet()
         {
             Assert.True(RecordConfig.ValidationPath("/tmp/records"));

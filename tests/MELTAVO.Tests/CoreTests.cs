@@ -129,6 +129,19 @@ namespace MELTAVO.Tests
         }
 
         [Fact]
+        public void LogWriteErrorStopsTheLogAndNotTheProgram()
+        {
+            Core.StopSystemLogging();
+            using (var log = new WorkLog()) {
+                log.StartProcess(Path.Combine(_fixture.Folder, "LOG.txt"));
+                Directory.CreateDirectory(WorkLog.FileName);                 // The log file can't be written.
+                log.AppendLogRequest("[TST] Entry.");
+                Assert.True(MeterStandIn.WaitFor(() => log.IsInternalStopped, 5000));
+            }
+            Core.StartSystemLogging();
+        }
+
+        [Fact]
         public void ChannelWithoutMeterStopsMonitoring()
         {
             _fixture.Reset("SUS", MeterStandIn.NoMeterPort);

@@ -67,6 +67,22 @@ namespace MELTAVO.Tests
         }
 
         [Fact]
+        public void FormInfoKeepsTheNormalBoundsOfAMaximizedForm()
+        {
+            var info = new DisplayConfig.FormInfo();
+            using (var form = new Form()) {
+                form.SetBounds(10, 20, 300, 200);
+                info.SaveFrom(form);
+                form.WindowState = FormWindowState.Maximized;
+                form.SetBounds(0, 0, 1280, 1000);
+                info.SaveFrom(form);
+            }
+            Assert.Equal(new System.Drawing.Point(10, 20), info.Location);
+            Assert.Equal(new System.Drawing.Size(300, 200), info.Size);
+            Assert.Equal(FormWindowState.Maximized, info.WindowState);
+        }
+
+        [Fact]
         public void ChartPlotsEachDataMessageOnItsChannelSeries()
         {
             var config = new WorkConfig();
@@ -87,6 +103,19 @@ namespace MELTAVO.Tests
                     Assert.Equal(3, Field<Chart>(chart, name).Series["Ch1"].Points.Count);
                 }
                 Assert.Equal(102, Field<Chart>(chart, "chartInstantaneousFlow").Series["Ch1"].Points[2].YValues[0]);
+
+                // Two channels whose first points come 90 s in: the time axis moves once, to the minute that holds them.
+                config.Channels[1].Device.Port = "/dev/ttyUSB1";
+                config.Channels[1].Device.ModelId = "SUS";
+                chart.Initialize(config);
+                foreach (var channel in new[] { config.Channels[0], config.Channels[1] }) {
+                    var measured = new MeasuredChannelMessage(channel);
+                    measured.Identification.ElapsedTime = TimeSpan.FromSeconds(90);
+                    chart.Add(new DataMessage(measured));
+                }
+                var axis = Field<Chart>(chart, "chartInstantaneousFlow").ChartAreas[0].AxisX;
+                Assert.Equal(1, axis.Minimum);
+                Assert.Equal(11, axis.Maximum);
             }
         }
     }

@@ -20,7 +20,10 @@ namespace MELTAVO
 		{
 			General = new GeneralConfig(source.General);
 			Channels = new ChannelConfig[source.Channels.Length];
-			source.Channels.CopyTo(Channels, 0);
+			for (int i = 0; i < source.Channels.Length; i++)
+			{
+				Channels[i] = new ChannelConfig(source.Channels[i]);
+			}
 		}
 
 		public void Initialize()
