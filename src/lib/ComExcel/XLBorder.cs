@@ -70,7 +70,7 @@ namespace ComExcel
 
         private float GetTintAndShade()
         {
-            return (float)GetProperty("TintAndShade", null);
+            return Convert.ToSingle(GetProperty("TintAndShade", null));
         }
 
         private void SetTintAndShade(float value)

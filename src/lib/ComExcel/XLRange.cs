@@ -68,7 +68,7 @@ namespace ComExcel
 
         private void SetText(string value)
         {
-            SetProperty("Text", value);
+            SetProperty("Value2", value);
         }
 
         private object GetValue()

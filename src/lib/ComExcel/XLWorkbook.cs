@@ -12,12 +12,14 @@ namespace ComExcel
 
         public bool Close()
         {
-            return (bool)InvokeMethod("Close" , null);
+            InvokeMethod("Close" , null);
+            return !IsDisposed;
         }
 
         public bool Save()
         {
-            return (bool)InvokeMethod("Save", null);
+            InvokeMethod("Save", null);
+            return !IsDisposed;
         }
 
         public bool SaveAs(string filename)
@@ -38,7 +40,8 @@ namespace ComExcel
                     Type.Missing
                 };
 
-            return (bool)InvokeMethod("SaveAs" , args);
+            InvokeMethod("SaveAs" , args);
+            return !IsDisposed;
         }
 
         public bool SaveAs(string filename , int format , int mode)
@@ -59,7 +62,8 @@ namespace ComExcel
                     Type.Missing
                 };
 
-            return (bool)InvokeMethod("SaveAs" , args);
+            InvokeMethod("SaveAs" , args);
+            return !IsDisposed;
         }
 
         public void ExportToPDF(string filename)

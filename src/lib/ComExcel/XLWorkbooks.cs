@@ -24,7 +24,8 @@ namespace ComExcel
 
         public bool Close()
         {
-            return (bool)InvokeMethod("Close" , null);
+            InvokeMethod("Close" , null);
+            return !IsDisposed;
         }
 
         public XLWorkbook Add(int template)

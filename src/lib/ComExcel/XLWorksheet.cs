@@ -13,7 +13,8 @@ namespace ComExcel
         #region Method Commands
         public bool Select()
         {
-            return (bool)InvokeMethod("Select", null);
+            InvokeMethod("Select", null);
+            return !IsDisposed;
         }
 
         public bool Delete()
@@ -23,16 +24,18 @@ namespace ComExcel
 
         public bool CopyBefore(XLWorksheet worksheet)
         {
-            return (bool)InvokeMethod(
+            InvokeMethod(
                 "Copy" ,
                 new Object[]{ worksheet.ComObject, Type.Missing });
+            return !IsDisposed;
         }
 
         public bool CopyAfter(XLWorksheet worksheet)
         {
-            return (bool)InvokeMethod(
+            InvokeMethod(
                 "Copy",
                 new Object[]{ Type.Missing , worksheet.ComObject });
+            return !IsDisposed;
         }
 
         public XLRange Rows(int rowNumber)
