@@ -103,11 +103,11 @@ namespace MELTAVO.Properties
             }
         }
 
-        internal static string ATMOSPHERIC_ABBREC
+        internal static string ATMOSPHERIC_ABBREV
         {
             get
             {
-                return ResourceManager.GetString("ATMOSPHERIC_ABBREC", resourceCulture);
+                return ResourceManager.GetString("ATMOSPHERIC_ABBREV", resourceCulture);
             }
         }
 
@@ -135,19 +135,19 @@ namespace MELTAVO.Properties
             }
         }
 
-        internal static string CHART_AXIS_ACCUMURATED
+        internal static string CHART_AXIS_ACCUMULATED
         {
             get
             {
-                return ResourceManager.GetString("CHART_AXIS_ACCUMURATED", resourceCulture);
+                return ResourceManager.GetString("CHART_AXIS_ACCUMULATED", resourceCulture);
             }
         }
 
-        internal static string CHART_AXIS_ERAPSEDTIME
+        internal static string CHART_AXIS_ELAPSEDTIME
         {
             get
             {
-                return ResourceManager.GetString("CHART_AXIS_ERAPSEDTIME", resourceCulture);
+                return ResourceManager.GetString("CHART_AXIS_ELAPSEDTIME", resourceCulture);
             }
         }
 

@@ -4,7 +4,7 @@ using System.Text;
 using System.Threading;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
-using Calmeno;
+using CmnLib.Collections;
 
 namespace MELTAVO
 {

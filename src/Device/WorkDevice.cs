@@ -73,7 +73,7 @@ namespace MELTAVO
 		/// Measurement.
 		/// </summary>
         /// <param name="limit"></param>
-		abstract public void Measrement(int limit);
+		abstract public void Measurement(int limit);
 		/// <summary>
 		/// Set display.
 		/// </summary>

@@ -57,7 +57,7 @@ namespace MELTAVO
         #region "FIELD"
         private string _port        = "";   // port name.
         private BeldemexStf _device = null;// Device.
-        private bool _opend         = false;// Opend flag.
+        private bool _opened        = false;// Opened flag.
         // Current data.
         private BeldemexStf.ResponseData _data = null;
         #endregion
@@ -96,7 +96,7 @@ namespace MELTAVO
         /// </param>
         override public void Open(int limit)
         {
-            if(!_opend) {
+            if(!_opened) {
                 try {
                     // Start processing timekeeping.
                     DateTime dt = DateTime.Now;
@@ -106,7 +106,7 @@ namespace MELTAVO
                     ResetData();
                     // Open.
                     _device.Open(_port);
-                    _opend  = true;
+                    _opened  = true;
                     // Unit.
                     string rd   = _device.RequestData();
                     if(rd.Length > 0) {
@@ -153,7 +153,7 @@ namespace MELTAVO
         /// </param>
         override public void Close(int limit)
         {
-            if(_opend) {
+            if(_opened) {
                 try {
                     // Start processing timekeeping.
                     DateTime dt = DateTime.Now;
@@ -168,7 +168,7 @@ namespace MELTAVO
                     }
                     // Close.
                     _device.Close();
-                    _opend  = false;
+                    _opened  = false;
                     // Processing time.
                     this.ProcessTime    = (DateTime.Now - dt);
                     if(this.ProcessTime.TotalMilliseconds > limit) {
@@ -195,10 +195,10 @@ namespace MELTAVO
         /// <param name="limit">
         /// Timeout period.
         /// </param>
-        override public void Measrement(int limit)
+        override public void Measurement(int limit)
         {
             // If the device is open.
-            if(_opend) {
+            if(_opened) {
                 string response = "";
                 try {
                     // Start processing timekeeping.

@@ -110,7 +110,7 @@ namespace MELTAVO
         #region "FIELD"
         private string _port        = "";   // port name.
         private BeldemexSus _device = null;// Device.
-        private bool _opend         = false;// Opend flag.
+        private bool _opened        = false;// Opened flag.
         // Current data.
         private BeldemexSus.ResponseData _data = null;
         // Atmosphere.
@@ -136,7 +136,7 @@ namespace MELTAVO
             // Data.
             ResetData();
             ResetAtmosphericPressure();
-            ResetUint();
+            ResetUnit();
         }
         /// <summary>
         /// Release resources.
@@ -158,7 +158,7 @@ namespace MELTAVO
         /// </param>
         override public void Open(int limit)
         {
-            if(!_opend) {
+            if(!_opened) {
                 try {
                     // Start processing timekeeping.
                     DateTime dt = DateTime.Now;
@@ -167,10 +167,10 @@ namespace MELTAVO
                     // Data.
                     ResetData();
                     ResetAtmosphericPressure();
-                    ResetUint();
+                    ResetUnit();
                     // Open.
                     _device.Open(_port);
-                    _opend  = true;
+                    _opened  = true;
                     // Pulse reset.
                     if(!_device.ResetIntegrator()) {
                         this.State  = false;
@@ -217,7 +217,7 @@ namespace MELTAVO
         /// </param>
         override public void Close(int limit)
         {
-            if(_opend) {
+            if(_opened) {
                 try {
                     // Start processing timekeeping.
                     DateTime dt = DateTime.Now;
@@ -226,7 +226,7 @@ namespace MELTAVO
                     // Data.
                     ResetData();
                     ResetAtmosphericPressure();
-                    ResetUint();
+                    ResetUnit();
                     // Pulse stop.
                     if(!_device.StopIntegrator()) {
                         this.State  = false;
@@ -234,7 +234,7 @@ namespace MELTAVO
                     }
                     // Close.
                     _device.Close();
-                    _opend  = false;
+                    _opened  = false;
                     // Processing time.
                     this.ProcessTime    = (DateTime.Now - dt);
                     if(this.ProcessTime.TotalMilliseconds > limit) {
@@ -261,10 +261,10 @@ namespace MELTAVO
         /// <param name="limit">
         /// Timeout period.
         /// </param>
-        override public void Measrement(int limit)
+        override public void Measurement(int limit)
         {
             // If the device is open.
-            if(_opend) {
+            if(_opened) {
                 // Start processing timekeeping.
                 DateTime dt = DateTime.Now;
                 // Status.
@@ -331,7 +331,7 @@ namespace MELTAVO
 		override public void SetDisplay(string text)
         {
             // If the device is open.
-            if(_opend) {
+            if(_opened) {
                 try {
                     // Start processing timekeeping.
                     DateTime dt = DateTime.Now;
@@ -364,7 +364,7 @@ namespace MELTAVO
             _atm    = null;
         }
         // Reset of unit.
-        private void ResetUint()
+        private void ResetUnit()
         {
             _unit   = null;
         }

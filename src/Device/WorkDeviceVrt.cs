@@ -51,7 +51,7 @@ namespace MELTAVO
         #endregion
         #region "FIELD"
         private string _port        = "";   // port name.
-        private bool _opend         = false;// Opend flag.
+        private bool _opened        = false;// Opened flag.
 		private int _index		    = 0;	// Index.
 		private int _offset		    = 0;	// Offset.
 		private double _total		= 0;	// Total.
@@ -73,7 +73,7 @@ namespace MELTAVO
             // Data.
             ResetData();
             ResetAtmosphericPressure();
-            ResetUint();
+            ResetUnit();
 			// Random number confiuration.
 			int id = 0;
 			int.TryParse(port.Substring(port.Length - 1), out id);
@@ -96,7 +96,7 @@ namespace MELTAVO
         /// </param>
         override public void Open(int limit)
         {
-            if(!_opend) {
+            if(!_opened) {
                 try {
                     // Start processing timekeeping.
                     DateTime dt = DateTime.Now;
@@ -105,11 +105,11 @@ namespace MELTAVO
                     // Data.
                     ResetData();
                     ResetAtmosphericPressure();
-                    ResetUint();
+                    ResetUnit();
 					// Index.
 					_index      = 0;
 					// Opened.
-					_opend      = true;
+					_opened      = true;
 					// Wait.
 					RandomWait(200);
                     // Unit.
@@ -141,7 +141,7 @@ namespace MELTAVO
         /// </param>
         override public void Close(int limit)
         {
-            if(_opend) {
+            if(_opened) {
                 try {
                     // Start processing timekeeping.
                     DateTime dt = DateTime.Now;
@@ -150,11 +150,11 @@ namespace MELTAVO
                     // Data.
                     ResetData();
                     ResetAtmosphericPressure();
-                    ResetUint();
+                    ResetUnit();
 					// Wait.
 					RandomWait(200);
                     // Not opened.
-                    _opend      = false;
+                    _opened      = false;
                     // Processing time.
                     this.ProcessTime    = (DateTime.Now - dt);
                     if(this.ProcessTime.TotalMilliseconds > limit) {
@@ -181,10 +181,10 @@ namespace MELTAVO
         /// <param name="limit">
         /// Timeout period.
         /// </param>
-        override public void Measrement(int limit)
+        override public void Measurement(int limit)
         {
             // If the device is open.
-            if(_opend) {
+            if(_opened) {
                 try {
                     // Start processing timekeeping.
                     DateTime dt = DateTime.Now;
@@ -242,7 +242,7 @@ namespace MELTAVO
 		/// <param name="text">display text.</param>
 		override public void SetDisplay(string text)
 		{
-			if(_opend) {
+			if(_opened) {
                 try {
                     // Start processing timekeeping.
                     DateTime dt = DateTime.Now;
@@ -281,7 +281,7 @@ namespace MELTAVO
             this.AtmosphericPressure    = 0;
         }
         // Reset of unit.
-        private void ResetUint()
+        private void ResetUnit()
         {
             FlowUnit            = "";
             TimeUnit            = "";

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
 
-using Calmeno;
+using CmnLib.Collections;
 
 namespace Forms
 {

@@ -122,7 +122,7 @@ namespace Forms
 			chartPressure.Series.Clear();
 			ChartArea pressure = new ChartArea();
 			SetTimeAxis(pressure);
-			SetPressure(pressure, config.General.Chart);
+			SetPressureAxis(pressure, config.General.Chart);
 			chartPressure.ChartAreas.Add(pressure);
 
 			// 個別設定.
@@ -291,7 +291,7 @@ namespace Forms
 			x.MajorGrid.LineColor = _major_grid_color;
 			x.MinorGrid.LineColor = _minor_grid_color;
 			x.MinorGrid.Enabled = _minor_grid;
-			x.Title = String.Format(MELTAVO.Properties.Resources.CHART_AXIS_ERAPSEDTIME, _time_unit);
+			x.Title = String.Format(MELTAVO.Properties.Resources.CHART_AXIS_ELAPSEDTIME, _time_unit);
 			x.Minimum = 0;
 			x.Maximum = _time_interval * _time_split;
 			x.Interval = _time_interval;
@@ -324,7 +324,7 @@ namespace Forms
 			y.MajorGrid.LineColor = _major_grid_color;
 			y.MinorGrid.LineColor = _minor_grid_color;
 			y.MinorGrid.Enabled = _minor_grid;
-			y.Title = MELTAVO.Properties.Resources.CHART_AXIS_ACCUMURATED;              //! 積算流量.
+			y.Title = MELTAVO.Properties.Resources.CHART_AXIS_ACCUMULATED;              //! 積算流量.
 
 			if (config.AutoRange)
 			{
@@ -360,7 +360,7 @@ namespace Forms
 			y.Interval = config.TempInterval;
 		}
 
-		private void SetPressure(ChartArea area, ChartConfig config)
+		private void SetPressureAxis(ChartArea area, ChartConfig config)
 		{
 			Axis y = area.AxisY;
 			y.MajorGrid.LineColor = _major_grid_color;

@@ -218,7 +218,7 @@ namespace MELTAVO
             {
                 if (++Count >= AveragingCount)
                 {
-                    IngenerateDone();
+                    GenerateDone();
                 }
             }
 
@@ -228,7 +228,7 @@ namespace MELTAVO
         /// <summary>
         ///     アンサーデータの平均化
         /// </summary>
-        public void IngenerateDone()
+        public void GenerateDone()
         {
             if (Count > 0)
             {

@@ -115,7 +115,7 @@ namespace MELTAVO
         /// <returns>
         ///     記録周期÷モニタリング周期（最小１）
         /// </returns>
-        public Int32 GetReocrdCycle(UInt16 monitoring_cycle)
+        public Int32 GetRecordCycle(UInt16 monitoring_cycle)
         {
             Int32 cycle = 0;
 

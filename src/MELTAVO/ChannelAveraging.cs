@@ -73,7 +73,7 @@ namespace MELTAVO
             IsCalled = false;
             if (_data.Add(data)) {
                 if (InputCount == 0) {
-                    _data.IngenerateDone();
+                    _data.GenerateDone();
                 }
 
                 InputCount += 1;

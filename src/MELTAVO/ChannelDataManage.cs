@@ -32,7 +32,7 @@ namespace MELTAVO
         /// コールバック
         /// </summary>
 
-        public ChannelAveraging.StoreCallback RecordCallbak { get; set; }
+        public ChannelAveraging.StoreCallback RecordCallback { get; set; }
 
         #endregion
 
@@ -65,9 +65,9 @@ namespace MELTAVO
             int index = WorkConfig.GetChannelIndex(ChannelNumber);
             ChannelConfig channel = config.Channels[index];
 
-            int cycle = config.General.Record.GetReocrdCycle(config.General.System.MonitoringCycleTime);
+            int cycle = config.General.Record.GetRecordCycle(config.General.System.MonitoringCycleTime);
 
-            Record = new ChannelAveraging(channel, cycle, RecordCallbak);
+            Record = new ChannelAveraging(channel, cycle, RecordCallback);
 
             Record.Initialize();
         }

@@ -95,7 +95,7 @@ namespace MELTAVO
         /// <param name="value"></param>
         /// <param name="unit">単位は、M3(標準時)とは呼び方が異なる為、注意が必要</param>
         /// <returns></returns>
-        public static double ConvertVolumeUint(double value, string unit)
+        public static double ConvertVolumeUnit(double value, string unit)
         {
             switch (unit)
             {

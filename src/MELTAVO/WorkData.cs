@@ -27,10 +27,10 @@ namespace MELTAVO
 		/// <summary>
 		/// Gets external method of record callback.
 		/// </summary>
-		public ChannelAveraging.StoreCallback RecordCallbak { get; private set; }
+		public ChannelAveraging.StoreCallback RecordCallback { get; private set; }
 		#endregion
 		#region "FIELD"
-		private Calmeno.HashList<byte, ChannelDataManage> _channels;// Channel data manage.
+		private CmnLib.Collections.HashList<byte, ChannelDataManage> _channels;// Channel data manage.
 		#endregion
 		#region "CONSTRUCTOR/DESTRCUTOR"
 		/// <summary>
@@ -40,27 +40,27 @@ namespace MELTAVO
 		{
 		}
 		#endregion
-		#region "INITALIZE"
+		#region "INITIALIZE"
         /// <summary>
         /// Initialize.
         /// </summary>
 		/// <param name="config">
 		/// Config.
 		/// </param>
-		public void Initalize(WorkConfig config)
+		public void Initialize(WorkConfig config)
         {
             // Create and initialize the channel data management class.
-			_channels           = new Calmeno.HashList<byte, ChannelDataManage>((int)config.General.System.NumberOfChannels);
+			_channels           = new CmnLib.Collections.HashList<byte, ChannelDataManage>((int)config.General.System.NumberOfChannels);
 			for(int i = 0; i < config.General.System.NumberOfChannels; i++) {
 				byte n  = config.Channels[i].ChannelNumber;
 				var c   = new ChannelDataManage(n);
-				c.RecordCallbak	= this.RecordCallbak;
+				c.RecordCallback	= this.RecordCallback;
 				c.Initialize(config);
 				_channels.Add(n, c);
 			}
 		}
 		/// <summary>
-		/// Initalize all record data.
+		/// Initialize all record data.
 		/// </summary>
 		/// <param name="config">
 		/// Configuration.
@@ -136,7 +136,7 @@ namespace MELTAVO
 		/// </param>
 		public void SetRecordCallback(ChannelAveraging.StoreCallback callback)
 		{
-			RecordCallbak   = callback;
+			RecordCallback   = callback;
 		}
         #endregion
 	}

@@ -244,7 +244,7 @@ namespace MELTAVO
     /// 監視チャンネルオープン
     /// </summary>
 
-    class OpendChannelMessage : WorkMonitorMessage,
+    class OpenedChannelMessage : WorkMonitorMessage,
                                 IStandardData
     {
         #region IExtendData メンバ
@@ -267,7 +267,7 @@ namespace MELTAVO
         /// コンストラクタ
         /// </summary>
 
-        public OpendChannelMessage(ChannelConfig channel)
+        public OpenedChannelMessage(ChannelConfig channel)
             : base(channel)
         {
             Identification = new IdentificationData();

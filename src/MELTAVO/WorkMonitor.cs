@@ -1,4 +1,4 @@
-using Calmeno;
+using CmnLib.Collections;
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
@@ -142,7 +142,7 @@ namespace MELTAVO
 
 				// 設定情報保存
 				_config = config;
-				_data.Initalize(_config);
+				_data.Initialize(_config);
 
 				// 保存件数
 				_stored_count = 0;
@@ -324,7 +324,7 @@ namespace MELTAVO
 
 			// モニタリングのチャンネル
 			HashList<byte, WorkMonitorChannel> channels = new HashList<byte, WorkMonitorChannel>();
-			HashList<byte, bool> channel_opend_flags = new HashList<byte, bool>();
+			HashList<byte, bool> channel_opened_flags = new HashList<byte, bool>();
 
 			try {
 				// モニタリング処理開始（数秒要する）
@@ -340,7 +340,7 @@ namespace MELTAVO
 				foreach (ChannelConfig ccfg in _config.Channels) {
 					if (ccfg.IsEnabledDevice()) {
 						channels.Add(ccfg.ChannelNumber, new WorkMonitorChannel(ccfg.ChannelNumber, _config, _queue, _log));
-						channel_opend_flags.Add(ccfg.ChannelNumber, false);
+						channel_opened_flags.Add(ccfg.ChannelNumber, false);
 					}
 				}
 
@@ -363,9 +363,9 @@ namespace MELTAVO
 						// キューから取り出し
 						WorkMonitorMessage message;
 						if (_queue.TryDequeue(out message)) {
-							if (message is OpendChannelMessage) {
+							if (message is OpenedChannelMessage) {
 								if (message.State == true) {
-									channel_opend_flags[message.ChannelNumber] = true;
+									channel_opened_flags[message.ChannelNumber] = true;
 								} else {
 									_continue = false;
 									NoticeMessage abort = new NoticeMessage(WorkPlace.Monitor, WorkState.Error);
@@ -382,8 +382,8 @@ namespace MELTAVO
 
 					// 接続を確認する
 					punch = true;
-					foreach (bool opend in channel_opend_flags) {
-						if (opend == false) {
+					foreach (bool opened in channel_opened_flags) {
+						if (opened == false) {
 							punch = false;
 							break;
 						}
@@ -465,7 +465,7 @@ namespace MELTAVO
 												_continue = false;
 											}
 										}
-									} else if (channels[message.ChannelNumber] != null && channels[message.ChannelNumber].IsOpend) {
+									} else if (channels[message.ChannelNumber] != null && channels[message.ChannelNumber].IsOpened) {
 										if (_store != null && _store.IsAlive) {
 											RequestStoreChannelClose(message.ChannelNumber);
 										}
@@ -476,9 +476,9 @@ namespace MELTAVO
 										_post.Enqueue(abort);
 									}
 								} else if (message is ClosedChannelMessage) {
-									channel_opend_flags[message.ChannelNumber] = false;
+									channel_opened_flags[message.ChannelNumber] = false;
 									bool all_closed = true;
-									foreach (bool closed_flag in channel_opend_flags) {
+									foreach (bool closed_flag in channel_opened_flags) {
 										if (closed_flag == true) {
 											all_closed = false;
 											break;
@@ -552,7 +552,7 @@ namespace MELTAVO
 						WorkMonitorMessage message;
 						if (_queue.TryDequeue(out message)) {
 							if (message is ClosedChannelMessage) {
-								channel_opend_flags[message.ChannelNumber] = false;
+								channel_opened_flags[message.ChannelNumber] = false;
 							}
 						} else {
 							// キュー空のときは何もしない（処理を進めないので次にループしたときに回収を再度試みる）
@@ -561,7 +561,7 @@ namespace MELTAVO
 					}
 
 					punch = true;
-					foreach (bool opened in channel_opend_flags) {
+					foreach (bool opened in channel_opened_flags) {
 						if (opened == true) {
 							punch = false;
 							break;

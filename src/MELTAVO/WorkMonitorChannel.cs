@@ -13,18 +13,18 @@ namespace MELTAVO
 		private const char SPACE = ' ';
 
 		private object _lock;
-		private bool _opend;
+		private bool _opened;
 
-		public bool IsOpend
+		public bool IsOpened
 		{
-			get { return _opend; }
+			get { return _opened; }
 		}
 
 		private byte _lcd_contents_step;
 		private string _flow_unit = "";
 		private string _time_unit = "";
 		private int _sum_count;
-		private double _standard_temprature;
+		private double _standard_temperature;
 		private double _standard_pressure;
 		private double _sum_temperature;
 		private double _sum_pressure;
@@ -50,7 +50,7 @@ namespace MELTAVO
 			_device = null;
 			_log = log;
 
-			_standard_temprature = _channel.Condition.GetStandardTemperature();
+			_standard_temperature = _channel.Condition.GetStandardTemperature();
 			_standard_pressure = _channel.Condition.GetStandardPressure();
 			_humidity_correction_factor = _channel.Condition.GetHumidityCorrectionFactor();
 		}
@@ -67,7 +67,7 @@ namespace MELTAVO
 		{
 			lock (_lock)
 			{
-				if (!_opend)
+				if (!_opened)
 				{
 					_sum_count = 0;
 					_sum_temperature = 0;
@@ -93,9 +93,9 @@ namespace MELTAVO
 					}
 					_device.Open(limit);
 
-					_opend = true;
+					_opened = true;
 
-					OpendChannelMessage message = CreateInitializeData();
+					OpenedChannelMessage message = CreateInitializeData();
 					message.State = _device.State;
 					if (!_device.State)
 					{
@@ -111,13 +111,13 @@ namespace MELTAVO
 		{
 			lock (_lock)
 			{
-				if (_opend)
+				if (_opened)
 				{
 					_device.Close(limit);
 					_device.Dispose();
 					_device = null;
 
-					_opend = false;
+					_opened = false;
 
 					ClosedChannelMessage message = new ClosedChannelMessage(_channel);
 					message.State = true;
@@ -130,11 +130,11 @@ namespace MELTAVO
 		{
 			lock (_lock)
 			{
-				if (_opend)
+				if (_opened)
 				{
 					DateTime begin = DateTime.Now;
 
-					_device.Measrement(limit);
+					_device.Measurement(limit);
 					MeasuredChannelMessage message = CreateMeasureData(index, time, elapsed);
 					message.State = _device.State;
 					if (_device.State)
@@ -202,9 +202,9 @@ namespace MELTAVO
 			return message;
 		}
 
-		private OpendChannelMessage CreateInitializeData()
+		private OpenedChannelMessage CreateInitializeData()
 		{
-			OpendChannelMessage message = new OpendChannelMessage(_channel);
+			OpenedChannelMessage message = new OpenedChannelMessage(_channel);
 			if (_device is WorkDeviceStf)
 			{
 				SetInitializeDataStf((IStandardCounter)_device);
@@ -391,7 +391,7 @@ namespace MELTAVO
 			double temperature_factor;
 			if (_general.Switch.EnableTemperatureCorrection && (!_general.Switch.EnableActualFlow) && (current_temperature > 0))
 			{
-				temperature_factor = _standard_temprature / current_temperature;
+				temperature_factor = _standard_temperature / current_temperature;
 			}
 			else
 			{
@@ -451,8 +451,8 @@ namespace MELTAVO
 			data.Sampled.Volume.TotalizingFlow = net_totalizing_flow_rate;
 
 			double density_gross = MeasurementUnit.ConvertMassUnit(_channel.Condition.GasDensityValue, "kg");
-			net_instantaneous_flow_rate = MeasurementUnit.ConvertVolumeUint(net_instantaneous_flow_rate, _flow_unit) * density_gross;
-			net_totalizing_flow_rate = MeasurementUnit.ConvertVolumeUint(net_totalizing_flow_rate, _flow_unit) * density_gross;
+			net_instantaneous_flow_rate = MeasurementUnit.ConvertVolumeUnit(net_instantaneous_flow_rate, _flow_unit) * density_gross;
+			net_totalizing_flow_rate = MeasurementUnit.ConvertVolumeUnit(net_totalizing_flow_rate, _flow_unit) * density_gross;
 
 			data.Sampled.Mass.InstantaneousFlow = net_instantaneous_flow_rate;
 			data.Sampled.Mass.TotalizingFlow = net_totalizing_flow_rate;
@@ -478,14 +478,14 @@ namespace MELTAVO
 		private double CalculateDeviationFactor(double flow_rate, string flow_unit, string time_unit)
 		{
 			flow_rate = MeasurementUnit.ConvertPerTimeUnit(flow_rate, time_unit);
-			flow_rate = MeasurementUnit.ConvertVolumeUint(flow_rate, flow_unit);
+			flow_rate = MeasurementUnit.ConvertVolumeUnit(flow_rate, flow_unit);
 			double deviation = _channel.Deviation.ConvertFactor(flow_rate) / 100.0;
 			return (1.0 - deviation);
 		}
 
 		private double CalculateDeviationFactor(double flow_rate, string flow_unit, TimeSpan elapsed)
 		{
-			flow_rate = MeasurementUnit.ConvertVolumeUint(flow_rate, flow_unit);
+			flow_rate = MeasurementUnit.ConvertVolumeUnit(flow_rate, flow_unit);
 			if (elapsed.TotalHours > 0.0)
 			{
 				flow_rate /= elapsed.TotalHours;
@@ -531,10 +531,10 @@ namespace MELTAVO
 			if (_general.Switch.EnableMassFlow)
 			{
 				string flow_rate = StoreData.ConvertString(data.Sampled.Mass.InstantaneousFlow, "F2");
-				int pading = (SUS_LCD_FLOW_LENGTH - flow_rate.Length);
-				if (pading > 0)
+				int padding = (SUS_LCD_FLOW_LENGTH - flow_rate.Length);
+				if (padding > 0)
 				{
-					buffer.Append(new string(SPACE, pading));
+					buffer.Append(new string(SPACE, padding));
 					buffer.Append(flow_rate);
 				}
 				else
@@ -545,10 +545,10 @@ namespace MELTAVO
 				buffer.Append(data.Sampled.Mass.GetDisplayInstantaneousFlowUnit());
 				buffer.Append(':');
 				string total = StoreData.ConvertString(data.Sampled.Mass.TotalizingFlow, "F3");
-				pading = (SUS_LCD_FLOW_LENGTH - total.Length);
-				if (pading > 0)
+				padding = (SUS_LCD_FLOW_LENGTH - total.Length);
+				if (padding > 0)
 				{
-					buffer.Append(new string(SPACE, pading));
+					buffer.Append(new string(SPACE, padding));
 					buffer.Append(total);
 				}
 				else
@@ -561,10 +561,10 @@ namespace MELTAVO
 			else
 			{
 				string flow_rate = StoreData.ConvertString(data.Sampled.Volume.InstantaneousFlow, "F2");
-				int pading = (SUS_LCD_FLOW_LENGTH - flow_rate.Length);
-				if (pading > 0)
+				int padding = (SUS_LCD_FLOW_LENGTH - flow_rate.Length);
+				if (padding > 0)
 				{
-					buffer.Append(new string(SPACE, pading));
+					buffer.Append(new string(SPACE, padding));
 					buffer.Append(flow_rate);
 				}
 				else
@@ -575,10 +575,10 @@ namespace MELTAVO
 				buffer.Append(data.Sampled.Volume.GetDisplayInstantaneousFlowUnit());
 				buffer.Append(':');
 				string total = StoreData.ConvertString(data.Sampled.Volume.TotalizingFlow, "F3");
-				pading = (SUS_LCD_FLOW_LENGTH - total.Length);
-				if (pading > 0)
+				padding = (SUS_LCD_FLOW_LENGTH - total.Length);
+				if (padding > 0)
 				{
-					buffer.Append(new string(SPACE, pading));
+					buffer.Append(new string(SPACE, padding));
 					buffer.Append(total);
 				}
 				else
@@ -598,10 +598,10 @@ namespace MELTAVO
 			if ((_channel.Switch.EnableTemperature1Sensor) && (!double.IsNaN(data.Sensor.Temperature1)))
 			{
 				string temperature = StoreData.ConvertString(data.Sensor.Temperature1, "F2");
-				int pading = (SUS_LCD_TEMP_LENGTH - temperature.Length);
-				if (pading > 0)
+				int padding = (SUS_LCD_TEMP_LENGTH - temperature.Length);
+				if (padding > 0)
 				{
-					buffer.Append(new string(SPACE, pading));
+					buffer.Append(new string(SPACE, padding));
 					buffer.Append(temperature);
 				}
 				else
@@ -620,10 +620,10 @@ namespace MELTAVO
 			if ((_channel.Switch.EnableTemperature2Sensor) && (!double.IsNaN(data.Sensor.Temperature2)))
 			{
 				string temperature = StoreData.ConvertString(data.Sensor.Temperature2, "F2");
-				int pading = (SUS_LCD_TEMP_LENGTH - temperature.Length);
-				if (pading > 0)
+				int padding = (SUS_LCD_TEMP_LENGTH - temperature.Length);
+				if (padding > 0)
 				{
-					buffer.Append(new string(SPACE, pading));
+					buffer.Append(new string(SPACE, padding));
 					buffer.Append(temperature);
 				}
 				else
@@ -647,10 +647,10 @@ namespace MELTAVO
 			if ((_channel.Switch.EnablePressureSensor) && (!double.IsNaN(data.Sensor.Pressure)))
 			{
 				string pressure = StoreData.ConvertString(data.Sensor.Pressure, "F4");
-				int pading = (SUS_LCD_PRESS_LENGTH - pressure.Length);
-				if (pading > 0)
+				int padding = (SUS_LCD_PRESS_LENGTH - pressure.Length);
+				if (padding > 0)
 				{
-					buffer.Append(new string(SPACE, pading));
+					buffer.Append(new string(SPACE, padding));
 					buffer.Append(pressure);
 				}
 				else
@@ -669,10 +669,10 @@ namespace MELTAVO
 			if ((_channel.Switch.EnableAuxSensor) && (!double.IsNaN(data.Sensor.Aux)))
 			{
 				string aux = StoreData.ConvertString(data.Sensor.Aux, "F2");
-				int pading = (SUS_LCD_PRESS_LENGTH - aux.Length);
-				if (pading > 0)
+				int padding = (SUS_LCD_PRESS_LENGTH - aux.Length);
+				if (padding > 0)
 				{
-					buffer.Append(new string(SPACE, pading));
+					buffer.Append(new string(SPACE, padding));
 					buffer.Append(aux);
 				}
 				else

@@ -11,11 +11,11 @@ namespace MELTAVO.Tests
         {
             var record = new RecordConfig();
             record.Initialize();
-            Assert.Equal(1, record.GetReocrdCycle(1000));
+            Assert.Equal(1, record.GetRecordCycle(1000));
             record.RecordCycleId = RecordConfig.RecordCycle.Cycle_06sec;
-            Assert.Equal(6, record.GetReocrdCycle(1000));
+            Assert.Equal(6, record.GetRecordCycle(1000));
             record.RecordCycleId = RecordConfig.RecordCycle.Cycle_01sec;
-            Assert.Equal(1, record.GetReocrdCycle(2000));
+            Assert.Equal(1, record.GetRecordCycle(2000));
         }
 
         [Fact]

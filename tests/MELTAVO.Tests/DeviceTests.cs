@@ -20,10 +20,10 @@ namespace MELTAVO.Tests
                 Assert.Equal("L", device.FlowUnit);
                 Assert.Equal("H", device.TimeUnit);
 
-                device.Measrement(1000);
+                device.Measurement(1000);
                 var first = device.TotalizingFlow;
                 Thread.Sleep(300);
-                device.Measrement(1000);
+                device.Measurement(1000);
                 Assert.True(device.State);
                 Assert.Equal(90, device.InstantaneousFlow);
                 Assert.True(device.TotalizingFlow > first);
@@ -46,7 +46,7 @@ namespace MELTAVO.Tests
                 device.Open(2000);
                 Assert.True(device.State, string.Join(" / ", device.Messages));
                 Thread.Sleep(300);
-                device.Measrement(1000);
+                device.Measurement(1000);
                 Assert.True(device.State);
                 Assert.Equal("L", device.FlowUnit);
                 Assert.Equal("H", device.TimeUnit);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 
-namespace Calmeno
+namespace CmnLib.Collections
 {
     internal class HashList<TKey, TValue> : IEnumerable<TValue>
     {
