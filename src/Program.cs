@@ -15,10 +15,10 @@ namespace MELTAVO
         [STAThread]
         static void Main()
         {
-            bool new_mutext;
+            bool created_new;
             String mutex_name = string.Format("{0}-{1}", Resources.COMPANY_ABBREV, Resources.PRODUCT_ABBREV);
-            Mutex OpenMutex = new Mutex(true, mutex_name, out new_mutext);
-            if (!new_mutext)
+            Mutex mutex = new Mutex(true, mutex_name, out created_new);
+            if (!created_new)
             {
                 //既に起動しているため、アプリケーションを終了します。
                 return;
@@ -28,7 +28,7 @@ namespace MELTAVO
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new frmMain());
 
-            GC.KeepAlive(OpenMutex);
+            GC.KeepAlive(mutex);
         }
     }
 }

@@ -125,10 +125,10 @@ namespace MELTAVO
                 if (manage.Open() == false)
                 {
                     _continue = false;
-                    NoticeMessage message1 = new NoticeMessage(WorkPlace.Store, WorkState.Error);
-                    message1.Message = Properties.Resources.STORE_ERROR_MESSAGE_OPEN;
-                    message1.SetDescriptions(manage.Messages);
-                    _post.Enqueue(message1);
+                    NoticeMessage notice = new NoticeMessage(WorkPlace.Store, WorkState.Error);
+                    notice.Message = Properties.Resources.STORE_ERROR_MESSAGE_OPEN;
+                    notice.SetDescriptions(manage.Messages);
+                    _post.Enqueue(notice);
                 }
                 _state = ProcessState.Running;
                 while (_continue == true)
@@ -136,34 +136,34 @@ namespace MELTAVO
                     int count = _queue.Count;
                     for (int index = 0; index < count; ++index)
                     {
-                        WorkStoreMessage message2;
-                        if (_queue.TryDequeue(out message2) == true)
+                        WorkStoreMessage message;
+                        if (_queue.TryDequeue(out message) == true)
                         {
-                            if (message2 is StoreChannelDataMessage)
+                            if (message is StoreChannelDataMessage)
                             {
-                                StoreChannelDataMessage message3 = (StoreChannelDataMessage)message2;
-                                if (manage.Store(message3.Data) == false)
+                                StoreChannelDataMessage data_message = (StoreChannelDataMessage)message;
+                                if (manage.Store(data_message.Data) == false)
                                 {
                                     _continue = false;
-                                    NoticeMessage message4 = new NoticeMessage(WorkPlace.Store, WorkState.Error);
-                                    message4.Message = Properties.Resources.STORE_ERROR_MESSAGE_ABORT;
-                                    message4.SetDescriptions(manage.Messages);
-                                    _post.Enqueue(message4);
+                                    NoticeMessage notice = new NoticeMessage(WorkPlace.Store, WorkState.Error);
+                                    notice.Message = Properties.Resources.STORE_ERROR_MESSAGE_ABORT;
+                                    notice.SetDescriptions(manage.Messages);
+                                    _post.Enqueue(notice);
                                 }
-                                int count2 = manage.GetStoredCount();
-                                if (count2 >= 0)
+                                int stored = manage.GetStoredCount();
+                                if (stored >= 0)
                                 {
-                                    _stored_count = count2;
+                                    _stored_count = stored;
                                 }
-                                if (manage.IsLimit(message3.ChannelNumber) == true)
+                                if (manage.IsLimit(data_message.ChannelNumber) == true)
                                 {
-                                    manage.Close(message3.ChannelNumber);
+                                    manage.Close(data_message.ChannelNumber);
                                 }
                             }
-                            else if (message2 is StoreChannelCloseMessage)
+                            else if (message is StoreChannelCloseMessage)
                             {
-                                StoreChannelCloseMessage message3 = (StoreChannelCloseMessage)message2;
-                                manage.Close(message3.ChannelNumber);
+                                StoreChannelCloseMessage close_message = (StoreChannelCloseMessage)message;
+                                manage.Close(close_message.ChannelNumber);
                             }
                         }
                         else
@@ -403,7 +403,7 @@ namespace MELTAVO
 
             public override int GetStoredCount()
             {
-                bool sett = false;
+                bool found = false;
                 int result = Int32.MaxValue;
                 foreach (CsvOutput output in _channels)
                 {
@@ -412,11 +412,11 @@ namespace MELTAVO
                         if (result > output.Count)
                         {
                             result = output.Count;
-                            sett = true;
+                            found = true;
                         }
                     }
                 }
-                if (sett != true)
+                if (found != true)
                 {
                     result = -1;
                 }
@@ -765,7 +765,7 @@ namespace MELTAVO
 
             public override int GetStoredCount()
             {
-                bool sett = false;
+                bool found = false;
                 int result = Int32.MaxValue;
                 foreach (ExcelOutput output in _channels)
                 {
@@ -774,11 +774,11 @@ namespace MELTAVO
                         if (result > output.Count)
                         {
                             result = output.Count;
-                            sett = true;
+                            found = true;
                         }
                     }
                }
-                if (sett != true)
+                if (found != true)
                 {
                     result = -1;
                 }

@@ -91,18 +91,18 @@ namespace Forms
             if (index < 0 || index >= ROW_COUNT) return;
             dgvConvertMap.EndEdit();
             dgvConvertMap.ClearSelection();
-            dgvConvertMap.Rows[index].Cells[1].Selected = true;
+            dgvConvertMap.Rows[index].Cells[COLUMN_KEY].Selected = true;
         }
         public int SearchDuplicateKey()
         {
             int ret = INDEX_NONE;
             for (int i = 0; i < ROW_COUNT - 1; ++i) {
-                if (dgvConvertMap.Rows[i].Cells[1].Value == null) continue;
-                var s1 = (string)dgvConvertMap.Rows[i].Cells[1].Value;
+                if (dgvConvertMap.Rows[i].Cells[COLUMN_KEY].Value == null) continue;
+                var s1 = (string)dgvConvertMap.Rows[i].Cells[COLUMN_KEY].Value;
                 if (s1.Length <= 0) continue;
                 for (int j = i + 1; j < ROW_COUNT; ++j) {
-                    if (dgvConvertMap.Rows[j].Cells[1].Value == null) continue;
-                    var s2 = (string)dgvConvertMap.Rows[j].Cells[1].Value;
+                    if (dgvConvertMap.Rows[j].Cells[COLUMN_KEY].Value == null) continue;
+                    var s2 = (string)dgvConvertMap.Rows[j].Cells[COLUMN_KEY].Value;
                     if (s2.Length <= 0) continue;
                     if (s1 == s2)
                     {
@@ -116,40 +116,40 @@ namespace Forms
         }
 
         public void SetDisplayValues(KeyValuePair<ushort, double>[] values) {
-            var fmt0 = (string)dgvConvertMap.Columns[1].DefaultCellStyle.Format;
-            var fmt1 = (string)dgvConvertMap.Columns[2].DefaultCellStyle.Format;
+            var keyFormat = dgvConvertMap.Columns[COLUMN_KEY].DefaultCellStyle.Format;
+            var valueFormat = dgvConvertMap.Columns[COLUMN_VALUE].DefaultCellStyle.Format;
             for (int i = 0; i < values.Length; ++i)
             {
-                var key = values[i].Key.ToString(fmt0);
-                var val = values[i].Value.ToString(fmt1);
-                dgvConvertMap.Rows[i].Cells[1].Value = key;
-                dgvConvertMap.Rows[i].Cells[2].Value = val;
+                var key = values[i].Key.ToString(keyFormat);
+                var val = values[i].Value.ToString(valueFormat);
+                dgvConvertMap.Rows[i].Cells[COLUMN_KEY].Value = key;
+                dgvConvertMap.Rows[i].Cells[COLUMN_VALUE].Value = val;
             }
         }
 
         public void SetDisplayValues(KeyValuePair<double, double>[] values) {
-            var fmt0 = (string)dgvConvertMap.Columns[1].DefaultCellStyle.Format;
-            var fmt1 = (string)dgvConvertMap.Columns[2].DefaultCellStyle.Format;
+            var keyFormat = dgvConvertMap.Columns[COLUMN_KEY].DefaultCellStyle.Format;
+            var valueFormat = dgvConvertMap.Columns[COLUMN_VALUE].DefaultCellStyle.Format;
             for (int i = 0; i < values.Length; ++i)
             {
-                var key = values[i].Key.ToString(fmt0);
-                var val = values[i].Value.ToString(fmt1);
-                dgvConvertMap.Rows[i].Cells[1].Value = key;
-                dgvConvertMap.Rows[i].Cells[2].Value = val;
+                var key = values[i].Key.ToString(keyFormat);
+                var val = values[i].Value.ToString(valueFormat);
+                dgvConvertMap.Rows[i].Cells[COLUMN_KEY].Value = key;
+                dgvConvertMap.Rows[i].Cells[COLUMN_VALUE].Value = val;
             }
         }
 
         public void GetDisplayValues(out KeyValuePair<ushort, double>[] values) {
             var dictionary = new HashList<ushort, KeyValuePair<ushort, double>>();
             for (int i = 0; i < ROW_COUNT; ++i) {
-                if (dgvConvertMap.Rows[i].Cells[1].Value == null || dgvConvertMap.Rows[i].Cells[2].Value == null) continue;
+                if (dgvConvertMap.Rows[i].Cells[COLUMN_KEY].Value == null || dgvConvertMap.Rows[i].Cells[COLUMN_VALUE].Value == null) continue;
                     var key = ushort.MaxValue;
                     var val = double.MaxValue;
-                    if (dgvConvertMap.Rows[i].Cells[1].Value is string){
-                        string scel = (string)dgvConvertMap.Rows[i].Cells[1].Value; 
-                        if (scel.Length > 0)
+                    if (dgvConvertMap.Rows[i].Cells[COLUMN_KEY].Value is string){
+                        string text = (string)dgvConvertMap.Rows[i].Cells[COLUMN_KEY].Value; 
+                        if (text.Length > 0)
                         {
-                            if (!ushort.TryParse(scel, _style, _culture, out key)) key = ushort.MaxValue;
+                            if (!ushort.TryParse(text, _style, _culture, out key)) key = ushort.MaxValue;
                         }
                     }
 
@@ -158,11 +158,11 @@ namespace Forms
                     {
                         val = double.MaxValue;
 
-                        if (dgvConvertMap.Rows[i].Cells[2].Value is string){
-                            string scel = (string)dgvConvertMap.Rows[i].Cells[2].Value;
-                            if (scel.Length > 0)
+                        if (dgvConvertMap.Rows[i].Cells[COLUMN_VALUE].Value is string){
+                            string text = (string)dgvConvertMap.Rows[i].Cells[COLUMN_VALUE].Value;
+                            if (text.Length > 0)
                             {
-                                double.TryParse(scel, _style, _culture, out val);
+                                double.TryParse(text, _style, _culture, out val);
                             }
                         }
 
@@ -177,15 +177,15 @@ namespace Forms
             var dictionary = new HashList<double, KeyValuePair<double, double>>();
             for (int i = 0; i < ROW_COUNT; ++i)
             {
-                if (dgvConvertMap.Rows[i].Cells[1].Value == null || dgvConvertMap.Rows[i].Cells[2].Value == null) continue;
+                if (dgvConvertMap.Rows[i].Cells[COLUMN_KEY].Value == null || dgvConvertMap.Rows[i].Cells[COLUMN_VALUE].Value == null) continue;
                 var key = double.MaxValue;
                 var val = double.MaxValue;
-                if (dgvConvertMap.Rows[i].Cells[1].Value is string)
+                if (dgvConvertMap.Rows[i].Cells[COLUMN_KEY].Value is string)
                 {
-                    string scel = (string)dgvConvertMap.Rows[i].Cells[1].Value;
-                    if (scel.Length > 0)
+                    string text = (string)dgvConvertMap.Rows[i].Cells[COLUMN_KEY].Value;
+                    if (text.Length > 0)
                     {
-                        double.TryParse(scel, _style, _culture, out key);
+                        double.TryParse(text, _style, _culture, out key);
                     }
                 }
 
@@ -194,12 +194,12 @@ namespace Forms
                 {
                     val = double.MaxValue;
 
-                    if (dgvConvertMap.Rows[i].Cells[2].Value is string)
+                    if (dgvConvertMap.Rows[i].Cells[COLUMN_VALUE].Value is string)
                     {
-                        string scel = (string)dgvConvertMap.Rows[i].Cells[2].Value;
-                        if (scel.Length > 0)
+                        string text = (string)dgvConvertMap.Rows[i].Cells[COLUMN_VALUE].Value;
+                        if (text.Length > 0)
                         {
-                            double.TryParse(scel, _style, _culture, out val);
+                            double.TryParse(text, _style, _culture, out val);
                         }
                     }
 

@@ -592,8 +592,7 @@ namespace Forms
 
                 numTemperature.Value = Channel.Condition.TemperatureValue;
 
-                var temp = Channel.Condition.TemperatureId;
-                switch (temp) {
+                switch (Channel.Condition.TemperatureId) {
                     case MELTAVO.CorrectionConditionConfig.TempAcquisition.Sensor1:
                         rbTemperatureSensor1.Checked = true;
                         break;
@@ -610,8 +609,7 @@ namespace Forms
 
                 numPressure.Value = Channel.Condition.PressureValue;
 
-                var pres = Channel.Condition.PressureId;
-                if (pres == MELTAVO.CorrectionConditionConfig.PressAcquisition.Sensor) {
+                if (Channel.Condition.PressureId == MELTAVO.CorrectionConditionConfig.PressAcquisition.Sensor) {
                     rbPressureSensor.Checked = true;
                 }
                 else {
@@ -620,8 +618,7 @@ namespace Forms
 
                 numAtm.Value = Channel.Condition.AtmosphericValue;
 
-                var atm = Channel.Condition.AtmosphericId;
-                switch (atm) {
+                switch (Channel.Condition.AtmosphericId) {
                     case MELTAVO.CorrectionConditionConfig.AtmAcquisition.Sensor:
                         rbAtmSensor.Checked = true;
                         break;
@@ -635,8 +632,7 @@ namespace Forms
 
                 numStdTemp.Value = Channel.Condition.StdTempValue;
 
-                var stmp = Channel.Condition.StdTempId;
-                switch (stmp) {
+                switch (Channel.Condition.StdTempId) {
                     case MELTAVO.CorrectionConditionConfig.StdTempAcquisition.Celsius_00:
                         rbStdTemp0.Checked = true;
                         break;
@@ -650,8 +646,7 @@ namespace Forms
 
                 numStdPress.Value = Channel.Condition.StdPressValue;
 
-                var sprs = Channel.Condition.StdPressId;
-                if (sprs == MELTAVO.CorrectionConditionConfig.StdPressAcquisition.Atm_1) {
+                if (Channel.Condition.StdPressId == MELTAVO.CorrectionConditionConfig.StdPressAcquisition.Atm_1) {
                     rbStdPress1.Checked = true;
                 }
                 else {
@@ -659,8 +654,7 @@ namespace Forms
                 }
 
                 numVaporization.Value = Channel.Condition.VaporizationValue;
-                var vap = Channel.Condition.VaporizationId;
-                switch (vap) {
+                switch (Channel.Condition.VaporizationId) {
                     case MELTAVO.CorrectionConditionConfig.VaporizationCorrection.Enable:
                         rbVaporizationYes.Checked = true;
                         break;
@@ -673,8 +667,7 @@ namespace Forms
                 }
 
                 numHumid.Value = Channel.Condition.HumidityValue;
-                var hum = Channel.Condition.HumidityId;
-                switch (hum) {
+                switch (Channel.Condition.HumidityId) {
                     case MELTAVO.CorrectionConditionConfig.HumidityCorrection.Factor_100:
                         rbHumid100.Checked = true;
                         break;

@@ -329,15 +329,15 @@ namespace MELTAVO
         public void GetPointsAndCycle(UInt16 monitoring_cycle, out Int32 points, out Int32 cycle)
         {
             Double maximum_points = GetMaximumPoints();
-            Double _points = (Double)GetTimeRange() / (Double)monitoring_cycle;
-            if (_points > maximum_points)
+            Double range_points = (Double)GetTimeRange() / monitoring_cycle;
+            if (range_points > maximum_points)
             {
                 points = (Int32)maximum_points;
-                cycle = (Int32)Math.Ceiling(_points / maximum_points);
+                cycle = (Int32)Math.Ceiling(range_points / maximum_points);
             }
             else
             {
-                points = (Int32)_points;
+                points = (Int32)range_points;
                 cycle = 1;
             }
         }

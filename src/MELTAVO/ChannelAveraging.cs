@@ -30,7 +30,7 @@ namespace MELTAVO
             _plot = callback;
             IsCalled = false;
 
-            _data.Done += new AverageData.DoneEventHandler(_average_Done);
+            _data.Done += new AverageData.DoneEventHandler(_data_Done);
 
             Initialize();
         }
@@ -44,12 +44,12 @@ namespace MELTAVO
             _data = new AverageData(averaging);
             _store = callback;
 
-            _data.Done += new AverageData.DoneEventHandler(_average_Done);
+            _data.Done += new AverageData.DoneEventHandler(_data_Done);
 
             Initialize();
         }
 
-        private void _average_Done(object sender, AverageData.DoneEventArgs e)
+        private void _data_Done(object sender, AverageData.DoneEventArgs e)
         {
             if (_plot != null)
                 _plot(_config.KeyName , e);

@@ -167,12 +167,12 @@ namespace MELTAVO
 			_queue 			= new ConcurrentQueue<WorkCoreMessage>();
 			Assembly assembly = Assembly.GetExecutingAssembly();
 			this.Product	= Resources.PRODUCT_NAME;
-			AssemblyVersionAttribute aa 		= (AssemblyVersionAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyVersionAttribute));
-			string s 	= aa == null ? assembly.GetName().Version.ToString() : aa.Version;
-			string[] sp = s.Split('.');
-			this.Version	= sp.Length < 3 ? s : string.Format("{0}.{1}.{2}", sp[0], sp[1], sp[2]);
-			AssemblyCopyrightAttribute ca 	= (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCopyrightAttribute));
-			this.Copyright 	= ca == null ? "" : ca.Copyright;
+			AssemblyVersionAttribute version_attribute 		= (AssemblyVersionAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyVersionAttribute));
+			string version 	= version_attribute == null ? assembly.GetName().Version.ToString() : version_attribute.Version;
+			string[] numbers = version.Split('.');
+			this.Version	= numbers.Length < 3 ? version : string.Format("{0}.{1}.{2}", numbers[0], numbers[1], numbers[2]);
+			AssemblyCopyrightAttribute copyright_attribute 	= (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCopyrightAttribute));
+			this.Copyright 	= copyright_attribute == null ? "" : copyright_attribute.Copyright;
 			this.Company 	= Resources.COMPANY;
 			_execute_folder     = System.IO.Path.GetDirectoryName(args[0]);
 			_application_name   = System.IO.Path.GetFileNameWithoutExtension(args[0]);

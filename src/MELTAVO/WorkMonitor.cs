@@ -277,12 +277,12 @@ namespace MELTAVO
 					ChannelConfig channel = _config.Channels[WorkConfig.GetChannelIndex(channel_number)];
 
 					// 規準条件（送風機確認表に記載する議題で、測定データではなく設定で行う）
-					double tCelsius = channel.Condition.GetStandardCelsiusTemperature();
-					double pCelsiusBar = channel.Condition.GetStandardPressure();
+					double std_temp = channel.Condition.GetStandardCelsiusTemperature();
+					double std_press = channel.Condition.GetStandardPressure();
 
 					// 色々
 					StoreChannelDataMessage msg = new StoreChannelDataMessage(channel, 
-						new StoreData(channel_number, index, data, tCelsius, pCelsiusBar));
+						new StoreData(channel_number, index, data, std_temp, std_press));
 					_store.Request(msg);
 				} catch (Exception ex) {
 					if (_log != null) {
@@ -352,9 +352,9 @@ namespace MELTAVO
 				AsyncOpen(channels.ToArray(), OPEN_PROCESS_TIMEOUT);
 
 				// 接続完了待ち
-				bool punch = false;
+				bool completed = false;
 				int elapsed = 0;
-				while (_continue && (punch == false && elapsed < OPEN_PROCESS_TIMEOUT)) {
+				while (_continue && (completed == false && elapsed < OPEN_PROCESS_TIMEOUT)) {
 					Thread.Sleep(MINIMUM_INTERVAL);
 					elapsed += MINIMUM_INTERVAL;
 
@@ -381,10 +381,10 @@ namespace MELTAVO
 					}
 
 					// 接続を確認する
-					punch = true;
+					completed = true;
 					foreach (bool opened in channel_opened_flags) {
 						if (opened == false) {
-							punch = false;
+							completed = false;
 							break;
 						}
 					}
@@ -405,10 +405,10 @@ namespace MELTAVO
 					// 設定値が変わることは停止を意味するので制御変数は不要（_config を直接参照する）
 
 					// カウンタ
-					uint primCounter = 0;
+					uint processCounter = 0;
 
 					uint cycleCounter = 0;
-					uint tempCounter = uint.MaxValue;
+					uint lastCycleCounter = uint.MaxValue;
 
 					// 取得周期
 					double span = _config.General.System.MonitoringCycleTime / 1000d;
@@ -430,10 +430,10 @@ namespace MELTAVO
 						// モニタリングしているか。以前に動作したサイクルは無視する
 						if (_continue) {
 							// キュー投入（第１引数の uint は特にまだ使用しない）
-							if (cycleCounter != tempCounter) {
-								tasks = AsyncCycleProcess(channels.ToArray(), primCounter, curr_time, elapsed_time, minimum_interval);
-								tempCounter = cycleCounter;
-								++primCounter;
+							if (cycleCounter != lastCycleCounter) {
+								tasks = AsyncCycleProcess(channels.ToArray(), processCounter, curr_time, elapsed_time, minimum_interval);
+								lastCycleCounter = cycleCounter;
+								++processCounter;
 							}
 						}
 
@@ -540,9 +540,9 @@ namespace MELTAVO
 				AsyncClose(channels.ToArray(), CLOSE_PROCESS_TIMEOUT);
 
 				// 切断完了待ち
-				bool punch = false;
+				bool completed = false;
 				int elapsed = 0;
-				while (punch == false && elapsed < CLOSE_PROCESS_TIMEOUT) {
+				while (completed == false && elapsed < CLOSE_PROCESS_TIMEOUT) {
 					Thread.Sleep(MINIMUM_INTERVAL);
 					elapsed += MINIMUM_INTERVAL;
 
@@ -560,10 +560,10 @@ namespace MELTAVO
 						}
 					}
 
-					punch = true;
+					completed = true;
 					foreach (bool opened in channel_opened_flags) {
 						if (opened == true) {
-							punch = false;
+							completed = false;
 							break;
 						}
 					}
