@@ -27,12 +27,12 @@ namespace ComExcel
             var args = new Object[]
                 {
                     filename,
-                    51,
+                    XLFileFormat.xlOpenXMLWorkbook,
                     Type.Missing,
                     Type.Missing,
                     Type.Missing,
                     Type.Missing,
-                    1,
+                    XLSaveAsAccessMode.xlNoChange,
                     Type.Missing,
                     Type.Missing,
                     Type.Missing,
@@ -70,9 +70,9 @@ namespace ComExcel
         {
             var args = new Object[]
                 {
-                    0,
+                    XLFixedFormatType.xlTypePDF,
                     filename,
-                    0,
+                    XLFixedFormatQuality.xlQualityStandard,
                     true,
                     false,
                     Type.Missing,
@@ -88,9 +88,9 @@ namespace ComExcel
         {
             var args = new Object[]
                 {
-                    0,
+                    XLFixedFormatType.xlTypePDF,
                     filename,
-                    0,
+                    XLFixedFormatQuality.xlQualityStandard,
                     true,
                     false,
                     startPage,

@@ -183,9 +183,9 @@ namespace ComExcel
         {
             var args = new Object[]
                 {
-                    0,
+                    XLFixedFormatType.xlTypePDF,
                     filename,
-                    0,
+                    XLFixedFormatQuality.xlQualityStandard,
                     true,
                     false,
                     Type.Missing,
@@ -201,9 +201,9 @@ namespace ComExcel
         {
             var args = new Object[]
                 {
-                    0,
+                    XLFixedFormatType.xlTypePDF,
                     filename,
-                    0,
+                    XLFixedFormatQuality.xlQualityStandard,
                     true,
                     false,
                     startPage,

@@ -878,7 +878,7 @@ namespace MELTAVO
                 {
                     using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_TEMPERATURE_ROW, HEADER_TEMPERATURE_UNIT))
                     {
-                        cells.Value = "°C";
+                        cells.Value = MeasurementUnit.DISP_UNIT_C;
                     }
                 }
                 using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_PRESSURE_ROW, HEADER_PRESSURE_LABEL))
@@ -903,7 +903,7 @@ namespace MELTAVO
                 {
                     using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_PRESSURE_ROW, HEADER_PRESSURE_UNIT))
                     {
-                        cells.Value = "kPa";
+                        cells.Value = MeasurementUnit.DISP_UNIT_KPA;
                     }
                 }
                 using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_ATMOSPHERIC_ROW, HEADER_ATMOSPHERIC_LABEL))
@@ -931,7 +931,7 @@ namespace MELTAVO
                 {
                     using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_ATMOSPHERIC_ROW, HEADER_ATMOSPHERIC_UNIT))
                     {
-                        cells.Value = "kPa";
+                        cells.Value = MeasurementUnit.DISP_UNIT_KPA;
                     }
                 }
                 using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_STDPRESS_ROW, HEADER_STDPRESS_LABEL))
@@ -944,7 +944,7 @@ namespace MELTAVO
                 }
                 using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_STDPRESS_ROW, HEADER_STDPRESS_UNIT))
                 {
-                    cells.Value = "kPa";
+                    cells.Value = MeasurementUnit.DISP_UNIT_KPA;
                 }
                 using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_STDTEMP_ROW, HEADER_STDTEMP_LABEL))
                 {
@@ -956,7 +956,7 @@ namespace MELTAVO
                 }
                 using (ComExcel.XLRange cells = channel.Worksheet.Cells(HEADER_STDTEMP_ROW, HEADER_STDTEMP_UNIT))
                 {
-                    cells.Value = "°C";
+                    cells.Value = MeasurementUnit.DISP_UNIT_C;
                 }
                 using (ComExcel.XLRange cells = channel.Worksheet.Cells(WorkStore.ExcelFileManage.REQUEST_TIME_ROW, WorkStore.ExcelFileManage.COMPLETE_TIME_LABEL))
                 {

@@ -113,8 +113,8 @@ namespace MELTAVO
 					// Wait.
 					RandomWait(200);
                     // Unit.
-                    FlowUnit    = "L";
-                    TimeUnit    = "H";
+                    FlowUnit    = MeasurementUnit.UNIT_L;
+                    TimeUnit    = MeasurementUnit.UNIT_H;
                     // Processing time.
                     this.ProcessTime    = (DateTime.Now - dt);
                     if(this.ProcessTime.TotalMilliseconds > limit) {
@@ -202,7 +202,7 @@ namespace MELTAVO
 					// Index.
 					_index++;
 					//Atmosphere.
-					AtmosphericPressure = ErrorValue(101.325, 0.001);
+					AtmosphericPressure = ErrorValue(CorrectionConditionConfig.PRESSURE_1ATM, 0.001);
 					// Flowrate.
 					double flow = ErrorValue(0.01, 0.008);
 					// Instantaneous

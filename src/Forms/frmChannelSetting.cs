@@ -258,9 +258,9 @@ namespace Forms
         /// </summary>
         private void EnableControls(bool enabled) {
 
-            var valid_port = (string)ddlbModel.SelectedValue != "";
+            var valid_port = (string)ddlbModel.SelectedValue != MELTAVO.DeviceConfig.MODEL_ID_NONE;
 
-            var valid_model = ((string)ddlbModel.SelectedValue != "STF") & valid_port;
+            var valid_model = ((string)ddlbModel.SelectedValue != MELTAVO.DeviceConfig.MODEL_ID_STF) & valid_port;
             if (!valid_model) {
                 ddlbDisplay.SelectedValue = MELTAVO.DeviceConfig.LcdContents.None;
 
@@ -380,7 +380,7 @@ namespace Forms
 
 			int index;
             index = cmDeviation.SearchDuplicateKey();
-            if (index != -1) {
+            if (index != ConvertMap.INDEX_NONE) {
                 tabMain.SelectedTab = tpDeviationCorrection;
 
                 cmDeviation.SelectKey(index);
@@ -393,7 +393,7 @@ namespace Forms
             }
 
             index = cmTemperature1.SearchDuplicateKey();
-            if (index != -1) {
+            if (index != ConvertMap.INDEX_NONE) {
                 tabMain.SelectedTab = tpCalibration;
                 tabCalibration.SelectedTab = tpTemperature1;
 
@@ -407,7 +407,7 @@ namespace Forms
             }
 
             index = cmTemperature2.SearchDuplicateKey();
-            if (index != -1) {
+            if (index != ConvertMap.INDEX_NONE) {
                 tabMain.SelectedTab = tpCalibration;
                 tabCalibration.SelectedTab = tpTemperature2;
 
@@ -421,7 +421,7 @@ namespace Forms
             }
 
             index = cmPressure.SearchDuplicateKey();
-            if (index != -1) {
+            if (index != ConvertMap.INDEX_NONE) {
                 tabMain.SelectedTab = tpCalibration;
                 tabCalibration.SelectedTab = tpPressure;
 
@@ -435,7 +435,7 @@ namespace Forms
             }
 
             index = cmAux.SearchDuplicateKey();
-            if (index != -1) {
+            if (index != ConvertMap.INDEX_NONE) {
                 tabMain.SelectedTab = tpCalibration;
                 tabCalibration.SelectedTab = tpAux;
 

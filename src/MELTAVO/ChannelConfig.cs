@@ -62,12 +62,12 @@ namespace MELTAVO
 
         public bool IsEnabledDevice()
         {
-            return ( Device.Port != "" ) && ( Device.ModelId != "" );
+            return ( Device.Port != DeviceConfig.COMPORT_NONE ) && ( Device.ModelId != DeviceConfig.MODEL_ID_NONE );
         }
 
         public bool IsEnabledSensor()
         {
-            return ( Device.ModelId != "" ) && ( Device.ModelId != "STF" );
+            return ( Device.ModelId != DeviceConfig.MODEL_ID_NONE ) && ( Device.ModelId != DeviceConfig.MODEL_ID_STF );
         }
     }
 }

@@ -172,29 +172,29 @@ namespace MELTAVO
             buff.Append(CSV_DLMT);
 
             buff.Append(CSV_QUOTE);   // 温度[測定値]
-            buff.Append("°C");
+            buff.Append(MeasurementUnit.DISP_UNIT_C);
             buff.Append(CSV_QUOTE);
             buff.Append(CSV_DLMT);
 
             buff.Append(CSV_QUOTE);   // 温度[センサー内蔵温度1]
-            buff.Append("°C");
+            buff.Append(MeasurementUnit.DISP_UNIT_C);
             buff.Append(CSV_QUOTE);
             buff.Append(CSV_DLMT);
 
             buff.Append(CSV_QUOTE);   // 温度[センサー内蔵温度2]
-            buff.Append("°C");
+            buff.Append(MeasurementUnit.DISP_UNIT_C);
             buff.Append(CSV_QUOTE);
             buff.Append(CSV_DLMT);
 
             buff.Append(CSV_QUOTE);   // 圧力[測定値]
-            buff.Append("kPa");
+            buff.Append(MeasurementUnit.DISP_UNIT_KPA);
             buff.Append(CSV_QUOTE);
             buff.Append(CSV_DLMT);
 
             buff.Append(CSV_DLMT);    // 圧力[センサー内蔵値]
 
             buff.Append(CSV_QUOTE);   // 大気圧
-            buff.Append("kPa");
+            buff.Append(MeasurementUnit.DISP_UNIT_KPA);
             buff.Append(CSV_QUOTE);
             buff.Append(CSV_DLMT);
 
@@ -318,12 +318,12 @@ namespace MELTAVO
             row.Add(inst_unit);     // 瞬時流量[標準値]
             row.Add(flow_unit);     // 積算流量[標準値]
 
-            row.Add("°C");           // 温度[測定値]
-            row.Add("°C");           // 温度[センサー内蔵温度1]
-            row.Add("°C");           // 温度[センサー内蔵温度2]
-            row.Add("kPa");          // 圧力[測定値]
+            row.Add(MeasurementUnit.DISP_UNIT_C);   // 温度[測定値]
+            row.Add(MeasurementUnit.DISP_UNIT_C);   // 温度[センサー内蔵温度1]
+            row.Add(MeasurementUnit.DISP_UNIT_C);   // 温度[センサー内蔵温度2]
+            row.Add(MeasurementUnit.DISP_UNIT_KPA); // 圧力[測定値]
             row.Add("");             // 圧力[センサー内蔵値]
-            row.Add("kPa");          // 大気圧
+            row.Add(MeasurementUnit.DISP_UNIT_KPA); // 大気圧
 
             inst_unit = Sampled.Mass.GetDisplayInstantaneousFlowUnit();
             flow_unit = Sampled.Mass.GetDisplayFlowUnit();

@@ -43,7 +43,7 @@ namespace MELTAVO
 			List<KeyValuePair<byte, string>> usings = new List<KeyValuePair<byte,string>>();
 			foreach (ChannelConfig channel in Channels)
 			{
-				if (channel.Device.Port != "")
+				if (channel.Device.Port != DeviceConfig.COMPORT_NONE)
 				{
 					usings.Add(new KeyValuePair<byte, string>(channel.ChannelNumber, channel.Device.Port));
 				}

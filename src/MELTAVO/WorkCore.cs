@@ -183,7 +183,7 @@ namespace MELTAVO
 				Directory.CreateDirectory(_work_folder);
 			}
 			_document_folder    = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-			string config_name  = string.Format("{0}.{1}{2}", _application_name, "A3", ".config");
+			string config_name  = string.Format("{0}.{1}{2}", _application_name, WorkConfig.CONFIG_REVISION, WorkConfig.EXTENSION);
 			_config_file        = Path.Combine(_work_folder, config_name);
 			// Work log(Starts processing as early as possible).
 			StartSystemLogging();

@@ -78,16 +78,16 @@ namespace MELTAVO
 					string model = DeviceConfig.GetDisplayModel(_channel.Device.ModelId);
 					switch (_channel.Device.ModelId)
 					{
-						case "VRT":
+						case DeviceConfig.MODEL_ID_VRT:
 							_device = new WorkDeviceVrt(port, model, false);
 							break;
-						case "ERR":
+						case DeviceConfig.MODEL_ID_ERR:
 							_device = new WorkDeviceVrt(port, model, true);
 							break;
-						case "STF":
+						case DeviceConfig.MODEL_ID_STF:
 							_device = new WorkDeviceStf(port, model);
 							break;
-						case "SUS":
+						case DeviceConfig.MODEL_ID_SUS:
 							_device = new WorkDeviceSus(port, model, _channel.Switch);
 							break;
 					}
@@ -450,7 +450,7 @@ namespace MELTAVO
 			data.Sampled.Volume.InstantaneousFlow = net_instantaneous_flow_rate;
 			data.Sampled.Volume.TotalizingFlow = net_totalizing_flow_rate;
 
-			double density_gross = MeasurementUnit.ConvertMassUnit(_channel.Condition.GasDensityValue, "kg");
+			double density_gross = MeasurementUnit.ConvertMassUnit(_channel.Condition.GasDensityValue, MeasurementUnit.UNIT_KG);
 			net_instantaneous_flow_rate = MeasurementUnit.ConvertVolumeUnit(net_instantaneous_flow_rate, _flow_unit) * density_gross;
 			net_totalizing_flow_rate = MeasurementUnit.ConvertVolumeUnit(net_totalizing_flow_rate, _flow_unit) * density_gross;
 
@@ -500,7 +500,7 @@ namespace MELTAVO
 			data.Sampled.Measured.TimeUnit = _time_unit;
 			data.Sampled.Volume.FlowUnit = _flow_unit;
 			data.Sampled.Volume.TimeUnit = _time_unit;
-			data.Sampled.Mass.FlowUnit = "g";
+			data.Sampled.Mass.FlowUnit = MeasurementUnit.UNIT_G;
 			data.Sampled.Mass.TimeUnit = _time_unit;
 		}
 
@@ -609,7 +609,7 @@ namespace MELTAVO
 					buffer.Append(temperature.Substring(0, SUS_LCD_TEMP_LENGTH));
 				}
 				buffer.Append(SPACE);
-				buffer.Append("ﾟC");
+				buffer.Append(MeasurementUnit.LCD_DISP_UNIT_C);
 			}
 			else
 			{
@@ -631,7 +631,7 @@ namespace MELTAVO
 					buffer.Append(temperature.Substring(0, SUS_LCD_TEMP_LENGTH));
 				}
 				buffer.Append(SPACE);
-				buffer.Append("ﾟC");
+				buffer.Append(MeasurementUnit.LCD_DISP_UNIT_C);
 			}
 			else
 			{
@@ -658,7 +658,7 @@ namespace MELTAVO
 					buffer.Append(pressure.Substring(0, SUS_LCD_PRESS_LENGTH));
 				}
 				buffer.Append(SPACE);
-				buffer.Append("kPa");
+				buffer.Append(MeasurementUnit.LCD_DISP_UNIT_KPA);
 			}
 			else
 			{
