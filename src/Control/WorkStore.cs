@@ -607,17 +607,17 @@ namespace MELTAVO
                     {
                         channel.Worksheet = worksheets[index_sheet];
                         channel.Worksheet.Name = channel.SheetName;
-                        channel.RowOffset = WorkStore.ExcelFileManage.HEADER_ROW_OFFSET;
+                        channel.RowOffset = HEADER_ROW_OFFSET;
                         this.WriteHeader(channel);
                         ++index_sheet;
                     }
-                    string ext = WorkStore.ExcelFileManage.EXT_NORMAL_WORKBOOK;
+                    string ext = EXT_NORMAL_WORKBOOK;
                     double version;
                     if ((Double.TryParse(_excel.Version, out version) == true) && (version >= 12.0))
                     {
                         _file_format = XL_OPEN_XML_WORKBOOK;
                         _access_mode = XL_EXCLUSIVE;
-                        ext = WorkStore.ExcelFileManage.EXT_XML_WORKBOOK;
+                        ext = EXT_XML_WORKBOOK;
                     }
                     if (Path.GetExtension(this.FileName).ToLower() != ext)
                     {
@@ -799,11 +799,11 @@ namespace MELTAVO
 
             private void WriteFirstData(ExcelOutput channel, StoreData data)
             {
-                this.WriteTimeStamp(channel.Worksheet, WorkStore.ExcelFileManage.REQUEST_TIME_ROW, WorkStore.ExcelFileManage.REQUEST_TIME_COL, data.Identification.RequestTime);
+                this.WriteTimeStamp(channel.Worksheet, REQUEST_TIME_ROW, REQUEST_TIME_COL, data.Identification.RequestTime);
                 string[] units = data.GetUnitStrings();
                 for (int index = 0; index < units.Length; ++index)
                 {
-                    using (ComExcel.XLRange cell = channel.Worksheet.Cells(WorkStore.ExcelFileManage.UNIT_OFFSET_ROW, index + 1))
+                    using (ComExcel.XLRange cell = channel.Worksheet.Cells(UNIT_OFFSET_ROW, index + 1))
                     {
                         cell.Value = units[index];
                     }
@@ -958,18 +958,18 @@ namespace MELTAVO
                 {
                     cells.Value = MeasurementUnit.DISP_UNIT_C;
                 }
-                using (ComExcel.XLRange cells = channel.Worksheet.Cells(WorkStore.ExcelFileManage.REQUEST_TIME_ROW, WorkStore.ExcelFileManage.COMPLETE_TIME_LABEL))
+                using (ComExcel.XLRange cells = channel.Worksheet.Cells(REQUEST_TIME_ROW, COMPLETE_TIME_LABEL))
                 {
                     cells.Value = Properties.Resources.EXCEL_INFO_START_TIME;
                 }
-                using (ComExcel.XLRange cells = channel.Worksheet.Cells(WorkStore.ExcelFileManage.SAVE_TIME_ROW, WorkStore.ExcelFileManage.COMPLETE_TIME_LABEL))
+                using (ComExcel.XLRange cells = channel.Worksheet.Cells(SAVE_TIME_ROW, COMPLETE_TIME_LABEL))
                 {
                     cells.Value = Properties.Resources.EXCEL_INFO_END_TIME;
                 }
                 string[] headers = StoreData.GetHeaderStrings();
                 for (int index = 0; index < headers.Length; ++index)
                 {
-                    using (ComExcel.XLRange cells = channel.Worksheet.Cells(WorkStore.ExcelFileManage.COLUMN_HEADER_ROW, index + 1))
+                    using (ComExcel.XLRange cells = channel.Worksheet.Cells(COLUMN_HEADER_ROW, index + 1))
                     {
                         cells.Value = headers[index];
                     }

@@ -110,8 +110,7 @@ namespace MELTAVO
                     // Unit.
                     string rd   = _device.RequestData();
                     if(rd.Length > 0) {
-                        BeldemexStf.ResponseData res   = new BeldemexStf.ResponseData(rd);
-                        _data   = res;
+                        _data   = new BeldemexStf.ResponseData(rd);
                     }
                     else {
                         this.State  = false;
@@ -210,8 +209,7 @@ namespace MELTAVO
                     // Measurement.
                     response    = _device.RequestData();
                     if(response.Length > 0) {
-                        BeldemexStf.ResponseData res   = new BeldemexStf.ResponseData(response);
-                        _data   = res;
+                        _data   = new BeldemexStf.ResponseData(response);
                     }
                     else {
                         this.State    = false;

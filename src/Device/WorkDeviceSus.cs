@@ -184,8 +184,7 @@ namespace MELTAVO
                     // Unit.
                     string resp     = _device.RequestUnit();
                     if(resp.Length > 0) {
-                        BeldemexSus.ResponseUnit res   = new BeldemexSus.ResponseUnit(resp);
-                        _unit   = res;
+                        _unit   = new BeldemexSus.ResponseUnit(resp);
                     }
                     else {
                         this.State    = false;
@@ -277,8 +276,7 @@ namespace MELTAVO
                 try {
                     resp        = _device.RequestData();
                     if(resp.Length > 0) {
-                        BeldemexSus.ResponseData res   = new BeldemexSus.ResponseData(resp);
-                        _data   = res;
+                        _data   = new BeldemexSus.ResponseData(resp);
                     }
                     else {
                         this.State    = false;
@@ -296,8 +294,7 @@ namespace MELTAVO
                     if(_switch.EnableAtmospericSensor && this.State) {
                         atm     = _device.RequestAtmosphericPressure();
                         if(atm.Length > 0) {
-                            BeldemexSus.ResponseAtmospheric res    = new BeldemexSus.ResponseAtmospheric(atm);
-                            _atm    = res;
+                            _atm    = new BeldemexSus.ResponseAtmospheric(atm);
                         }
                         else {
                             this.State    = false;

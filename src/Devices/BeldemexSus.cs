@@ -84,7 +84,6 @@ namespace Devices
         {
             var packet = "";
             lock (_lock) {
-                var req = message;
                 var cmd = message[0];
                 for (int cnt = 0 ; cnt < TRY_COUNT ; cnt++) {
                     // Command Wait.
@@ -94,7 +93,7 @@ namespace Devices
                     _device.ClearBuffer();
 
                     // Send Message.
-                    _device.Send(req);
+                    _device.Send(message);
 
                     // Receive Message.
                     if (_device.Receive(out packet , RECEIVE_DELIMITER , timeout)) {

@@ -138,7 +138,7 @@ namespace Forms
                     var found = false;
                     for (var i = 0; i < UsedPorts.Length; i++) {
                         if (port.Key == UsedPorts[i].Value) {
-                            if (Channel.ChannelNumber != (int)UsedPorts[i].Key) {
+                            if (Channel.ChannelNumber != UsedPorts[i].Key) {
                                 found = true;
                                 break;
                             }
@@ -470,7 +470,7 @@ namespace Forms
                 Channel.Device.ModelId = (string)ddlbModel.SelectedValue;
                 Channel.Device.DisplayContentsId = (MELTAVO.DeviceConfig.LcdContents)ddlbDisplay.SelectedValue;
 
-                Channel.Condition.TemperatureValue = (double)numTemperature.Value;
+                Channel.Condition.TemperatureValue = numTemperature.Value;
                 if (rbTemperatureSensor1.Checked) {
                     Channel.Condition.TemperatureId = MELTAVO.CorrectionConditionConfig.TempAcquisition.Sensor1;
                 }

@@ -50,7 +50,7 @@ namespace MELTAVO
 		public void Initialize(WorkConfig config)
         {
             // Create and initialize the channel data management class.
-			_channels           = new CmnLib.Collections.HashList<byte, ChannelDataManage>((int)config.General.System.NumberOfChannels);
+			_channels           = new CmnLib.Collections.HashList<byte, ChannelDataManage>(config.General.System.NumberOfChannels);
 			for(int i = 0; i < config.General.System.NumberOfChannels; i++) {
 				byte n  = config.Channels[i].ChannelNumber;
 				var c   = new ChannelDataManage(n);
@@ -86,7 +86,7 @@ namespace MELTAVO
 			var channels    = new List<ChannelData>();
 			foreach(var channel in _channels) {
 				byte cn = channel.ChannelNumber;
-				channels.Add(new ChannelData(cn, (IExtendData)channel.Stock));
+				channels.Add(new ChannelData(cn, channel.Stock));
 			}
 			return channels.ToArray();
 		}
@@ -101,8 +101,7 @@ namespace MELTAVO
 		/// </returns>
 		public int GetStoredCount(WorkConfig config)
 		{
-			uint ret    = 0;
-			ret         = uint.MaxValue;
+			uint ret    = uint.MaxValue;
 			foreach(var channel in _channels) {
 				if(config.Channels[WorkConfig.GetChannelIndex(channel.ChannelNumber)].IsEnabledDevice()) {
 					if(ret > channel.Record.OutputCount) {

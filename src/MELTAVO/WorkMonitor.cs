@@ -332,7 +332,7 @@ namespace MELTAVO
 				_state = ProcessState.Preprocess;
 
 				// 記録保存開始
-				if (_config.General.Record.AutoLogging && _config.General.Record.OutputMethodId != (byte)RecordConfig.OutputMethod.None) {
+				if (_config.General.Record.AutoLogging && _config.General.Record.OutputMethodId != RecordConfig.OutputMethod.None) {
 					StartStoring();
 				}
 

@@ -152,7 +152,7 @@ namespace MELTAVO
 										_lcd_contents_step = 0x00;
 									}
 								}
-								contents_id = (DeviceConfig.LcdContents)(byte)(_lcd_contents_step + 1);
+								contents_id = (DeviceConfig.LcdContents)(_lcd_contents_step + 1);
 							}
 							else
 							{
