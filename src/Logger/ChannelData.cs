@@ -6,7 +6,7 @@ namespace MELTAVO
     public class ChannelData : ExtendData, IChannelData
     {
         /// <summary>
-        ///     回路番号取得／設定
+        ///     チャネル番号取得／設定
         /// </summary>
         public byte ChannelNumber
         {

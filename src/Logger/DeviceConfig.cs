@@ -18,18 +18,18 @@ namespace MELTAVO
 
         /// <summary>機種ID：選択なし</summary> 
         public const String MODEL_ID_NONE     = "";
-        /// <summary>機種ID：ストリームファイル</summary> 
+        /// <summary>機種ID：標準流量計</summary> 
         public const String MODEL_ID_STF      = "STF";
-        /// <summary>機種ID：超微少流量計</summary> 
+        /// <summary>機種ID：超音波流量計</summary> 
         public const String MODEL_ID_SUS      = "SUS";
         /// <summary>機種ID：バーチャル流量計</summary> 
         public const String MODEL_ID_VRT      = "VRT";
         /// <summary>機種ID：エラー</summary> 
         public const String MODEL_ID_ERR      = "ERR";
 
-        /// <summary>機種名：ストリームファイル</summary> 
+        /// <summary>機種名：標準流量計</summary> 
         public const String MODEL_NAME_STF    = MODEL_ID_STF;
-        /// <summary>機種名：超微少流量計</summary> 
+        /// <summary>機種名：超音波流量計</summary> 
         public const String MODEL_NAME_SUS    = MODEL_ID_SUS;
         /// <summary>機種名：バーチャル流量計</summary> 
         public const String MODEL_NAME_VRT    = "VIRTUAL";
@@ -207,7 +207,7 @@ namespace MELTAVO
             /** <summary>瞬時流量と積算流量</summary> */   FlowRate      = 1,
             /** <summary>温度</summary> */                 Temperature   = 2,
             /** <summary>圧力</summary> */                 Pressure      = 3,
-            /** <summary>回転数</summary> */               Rotation      = 4,
+            /** <summary>順に切替</summary> */             Rotation      = 4,
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace MELTAVO
 {
 	/// <summary>
-	/// Mage all channel data.
+	/// Manage all channel data.
 	/// </summary>
 	internal class WorkData
 	{

@@ -180,7 +180,7 @@ namespace MELTAVO
         public string KeyName { get; private set; }
 
         /// <summary>
-        /// どうかの状態
+        /// 正常かどうかの状態
         /// </summary>
 
         public bool State { get; set; }

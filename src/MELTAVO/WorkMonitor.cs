@@ -276,11 +276,11 @@ namespace MELTAVO
 					// チャンネル設定取得
 					ChannelConfig channel = _config.Channels[WorkConfig.GetChannelIndex(channel_number)];
 
-					// 規準条件（送風機確認表に記載する議題で、測定データではなく設定で行う）
+					// 標準状態（測定データではなく設定から取る）
 					double std_temp = channel.Condition.GetStandardCelsiusTemperature();
 					double std_press = channel.Condition.GetStandardPressure();
 
-					// 色々
+					// 保存要求
 					StoreChannelDataMessage msg = new StoreChannelDataMessage(channel, 
 						new StoreData(channel_number, index, data, std_temp, std_press));
 					_store.Request(msg);
@@ -316,7 +316,7 @@ namespace MELTAVO
 		/// スレッド処理
 		/// </summary>
 		private static void ThreadProcess() {
-			// 取りこぼし検査をする（アニメっぽい描画を考慮して 10 % 予定動作継続時間を超えた場合に通知する）
+			// 取りこぼし検査をする（予定動作継続時間を 10 % 超えた場合に通知する）
 			int minimum_interval = (int)(_config.General.System.MonitoringCycleTime * 1.1);
 
 			// タスク群
@@ -605,7 +605,7 @@ namespace MELTAVO
 			return retVal;
 		}
 		#endregion
-		#region 送風機サブルーチン（高次）
+		#region 非同期サブルーチン
 		private static void AsyncOpen(WorkMonitorChannel[] channels, int limit) {
 			// サイズの測定をやり直し
 			int size = 0;
