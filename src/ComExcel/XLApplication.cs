@@ -38,7 +38,7 @@ namespace ComExcel
         }
         #endregion
 
-        #region Method Commnads
+        #region Method Commands
         public void Quit()
         {
             InvokeMethod("Quit", null);
@@ -50,7 +50,7 @@ namespace ComExcel
         }
         #endregion
 
-        #region Property Method(Prvate)
+        #region Property Method(Private)
         private XLWorkbooks GetWorkbooks()
         {
             var child = new XLWorkbooks(

@@ -102,7 +102,7 @@ namespace ComExcel
             InvokeMethod("ExportAsFixedFormat" , args);
         }
 
-        #region Proeprty Method(private)
+        #region Property Method(private)
         private XLWorksheets GetWorksheets()
         {
             var child = new XLWorksheets(

@@ -74,7 +74,7 @@ namespace MELTAVO
             ResetData();
             ResetAtmosphericPressure();
             ResetUnit();
-			// Random number confiuration.
+			// Random number configuration.
 			int id = 0;
 			int.TryParse(port.Substring(port.Length - 1), out id);
 			_rnd = new Random(System.Environment.TickCount + id);
@@ -286,7 +286,7 @@ namespace MELTAVO
             FlowUnit            = "";
             TimeUnit            = "";
         }
-		// Random weit.
+		// Random wait.
 		private void RandomWait(int basetime)
 		{
 			Thread.Sleep((int)ErrorValue(basetime, 0.4));

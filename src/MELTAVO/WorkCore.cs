@@ -130,9 +130,9 @@ namespace MELTAVO
 		#region "FIELD"
 		private SizeF _dpi;								//! Dot per inch.
 		private string _application_name	= "";		//! Application name.
-		private string _execute_folder		= "";		//! Excute folder.
+		private string _execute_folder		= "";		//! Execute folder.
 		private string _work_folder			= "";		//! Work folder.
-		private string _document_folder		= "";		//! Docuemnt folder.
+		private string _document_folder		= "";		//! Document folder.
 		private string _config_file			= "";		//! Config file name.
 		private Control _owner				= null;		//! For processing main thread and thread synchronization.
 		private ConcurrentQueue<WorkCoreMessage> _queue;//! CORE message.
@@ -142,7 +142,7 @@ namespace MELTAVO
 		#endregion
 		#region "CONSTRUCTOR"
 		/// <summary>
-		/// Constractor.
+		/// Constructor.
 		/// </summary>
 		public WorkCore(Control owner)
 		{

@@ -32,7 +32,7 @@ namespace MELTAVO
 		#region "FIELD"
 		private CmnLib.Collections.HashList<byte, ChannelDataManage> _channels;// Channel data manage.
 		#endregion
-		#region "CONSTRUCTOR/DESTRCUTOR"
+		#region "CONSTRUCTOR/DESTRUCTOR"
 		/// <summary>
 		/// Constructor.
 		/// </summary>
