@@ -32,9 +32,13 @@ namespace ComExcel
         #region Object Implement
         public override void Dispose()
         {
-            Quit();
-
-            base.Dispose();
+            try {
+                Quit();
+            }
+            finally {
+                // Release even when Excel can no longer be reached
+                base.Dispose();
+            }
         }
         #endregion
 

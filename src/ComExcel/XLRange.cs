@@ -78,7 +78,14 @@ namespace ComExcel
 
         private object[,] GetValues()
         {
-            return (object[,])GetProperty("Value2", null);
+            var value = GetProperty("Value2", null);
+            // A single cell gives its value alone: as a 1-based 1x1 array, like Excel's arrays
+            if (!(value is object[,])) {
+                var values = (object[,])Array.CreateInstance(typeof(object), new[]{ 1, 1 }, new[]{ 1, 1 });
+                values[1, 1] = value;
+                return values;
+            }
+            return (object[,])value;
         }
 
         private void SetValue(object value)
