@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Threading;
@@ -613,7 +614,7 @@ namespace MELTAVO
                     }
                     string ext = EXT_NORMAL_WORKBOOK;
                     double version;
-                    if ((Double.TryParse(_excel.Version, out version) == true) && (version >= 12.0))
+                    if ((Double.TryParse(_excel.Version, NumberStyles.Float, CultureInfo.InvariantCulture, out version) == true) && (version >= 12.0))
                     {
                         _file_format = XL_OPEN_XML_WORKBOOK;
                         _access_mode = XL_EXCLUSIVE;

@@ -108,6 +108,8 @@ namespace MELTAVO
                     ResetUnit();
 					// Index.
 					_index      = 0;
+					// Total.
+					_total      = 0;
 					// Opened.
 					_opened      = true;
 					// Wait.

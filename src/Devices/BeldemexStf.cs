@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Devices
 {
@@ -40,14 +41,14 @@ namespace Devices
                 var sFlow  = response.Substring( 1,  6);
                 var sTotal = response.Substring( 8, 11);
                 double dBuf;
-                if (double.TryParse(sFlow, out dBuf))
+                if (double.TryParse(sFlow, NUMBER_STYLES, CultureInfo.InvariantCulture, out dBuf))
                     InstantaneousFlow = dBuf;
                 else {
                     InstantaneousFlow = 0.0;
                     State = false;
                 }
 
-                if (double.TryParse(sTotal, out dBuf))
+                if (double.TryParse(sTotal, NUMBER_STYLES, CultureInfo.InvariantCulture, out dBuf))
                     TotalizingFlow = dBuf;
                 else {
                     TotalizingFlow = 0.0;

@@ -28,6 +28,8 @@ namespace Devices
         private const string SEND_DELIMITER  = "\r";
         private const string RECEIVE_DELIMITER = "\r\n";
         private const string DEFAULT_SETTING = "19200,n,8,1";
+        // Answers write numbers with a decimal point, whatever the machine's locale.
+        protected const NumberStyles NUMBER_STYLES = NumberStyles.Float | NumberStyles.AllowThousands;
 
         public BeldemexSus()
         {
@@ -212,14 +214,14 @@ namespace Devices
                 var sPress = response.Substring(25,  3);
                 var sAux   = response.Substring(28,  3);
                 double dBuf;
-                if (double.TryParse(sFlow, out dBuf))
+                if (double.TryParse(sFlow, NUMBER_STYLES, CultureInfo.InvariantCulture, out dBuf))
                     InstantaneousFlow = dBuf;
                 else {
                     InstantaneousFlow = 0.0;
                     State = false;
                 }
 
-                if (double.TryParse(sTotal, out dBuf))
+                if (double.TryParse(sTotal, NUMBER_STYLES, CultureInfo.InvariantCulture, out dBuf))
                     TotalizingFlow = dBuf;
                 else {
                     TotalizingFlow = 0.0;
@@ -278,7 +280,7 @@ namespace Devices
                 State = true;
 
                 double dBuf;
-                if (double.TryParse(response.Substring(1).Trim(), out dBuf))
+                if (double.TryParse(response.Substring(1).Trim(), NUMBER_STYLES, CultureInfo.InvariantCulture, out dBuf))
                     AtmosphericPressure = (dBuf / 10);
                 else {
                     AtmosphericPressure = 0.0;

@@ -67,6 +67,20 @@ namespace MELTAVO
         }
 
         /// <summary>
+        ///     単位の一致判定
+        /// </summary>
+        /// <param name="source">
+        ///     流量情報
+        /// </param>
+        /// <returns>
+        ///     流量と時間の単位が同じか
+        /// </returns>
+        public bool IsSameUnit(FlowData source)
+        {
+            return (FlowUnit == source.FlowUnit) && (TimeUnit == source.TimeUnit);
+        }
+
+        /// <summary>
         ///     平均化データの加算
         /// </summary>
         /// <param name="source">

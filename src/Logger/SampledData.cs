@@ -99,12 +99,15 @@ namespace MELTAVO
         /// </returns>
         public bool AddForAveraging(SampledData source)
         {
-            bool result = Measured.AddForAveraging(source.Measured)
-                       && Volume.AddForAveraging(source.Volume)
-                       && Mass.AddForAveraging(source.Mass);
+            bool result = Measured.IsSameUnit(source.Measured)
+                       && Volume.IsSameUnit(source.Volume)
+                       && Mass.IsSameUnit(source.Mass);
 
             if (result)
             {
+                Measured.AddForAveraging(source.Measured);
+                Volume.AddForAveraging(source.Volume);
+                Mass.AddForAveraging(source.Mass);
                 Temperature += source.Temperature;
                 Pressure += source.Pressure;
                 Atmospheric += source.Atmospheric;

@@ -278,9 +278,10 @@ namespace MELTAVO
 		/// ログ出力受け渡し（出力要求であって対象のステータスに依存する）
 		/// </summary>
 		public void AppendLogRequest(string message, string[] descriptions) {
-			// キューが稼働中のみ
-			if (_queue != null) {
-				_queue.Enqueue(new LogMessage(message, descriptions));
+			// キューが稼働中のみ（停止処理で解放されても投入先が変わらないよう一度だけ参照する）
+			ConcurrentQueue<LogMessage> queue = _queue;
+			if (queue != null) {
+				queue.Enqueue(new LogMessage(message, descriptions));
 			}
 		}
 
@@ -321,13 +322,11 @@ namespace MELTAVO
 								BeforeFirstOutput(null, EventArgs.Empty);
 							}
 
-							// 出力予定情報がある場合は、最初に編集しておく
-							if (_info != null) {
+							// 出力予定情報がある場合は、最初に編集しておく（取り出すと同時に使用済みにする）
+							LogMessage info = Interlocked.Exchange(ref _info, null);
+							if (info != null) {
 								// 編集
-								EditLog(_info, ref sb);
-
-								// 使用済み
-								_info = null;
+								EditLog(info, ref sb);
 							}
 
 							// キューに投入されたメッセージを出力する
@@ -387,11 +386,12 @@ namespace MELTAVO
 
 			// 送信した要求
 			if (log.Descriptions != null) {
-				// 配列の並びを反転
-				Array.Reverse(log.Descriptions);
+				// 配列の並びを反転（呼び出し元の配列は変えない）
+				string[] descriptions = (string[])log.Descriptions.Clone();
+				Array.Reverse(descriptions);
 
 				// 配列の内容
-				foreach (string description in log.Descriptions) {
+				foreach (string description in descriptions) {
 					sb.Append("");
 					sb.Append(ITEM_DLMT);
 					sb.Append(description);

@@ -391,7 +391,7 @@ namespace MELTAVO
 				}
 
 				// タイムアウトした場合は通知する
-				if (elapsed >= OPEN_PROCESS_TIMEOUT) {
+				if ((completed == false) && (elapsed >= OPEN_PROCESS_TIMEOUT)) {
 					_continue = false;
 					NoticeMessage abort = new NoticeMessage(WorkPlace.Monitor, WorkState.Error);
 					abort.Message = Properties.Resources.MONITOR_ERROR_MESSAGE_OPEN_TIMEOUT;
