@@ -93,7 +93,7 @@ namespace MELTAVO
         {
             bool result = false;
 
-            if ((FlowUnit == source.FlowUnit) && (TimeUnit == source.TimeUnit))
+            if (IsSameUnit(source))
             {
                 InstantaneousFlow += source.InstantaneousFlow;
                 TotalizingFlow = source.TotalizingFlow;
